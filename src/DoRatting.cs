@@ -1,0 +1,379 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Fetches remote settings once per run: tries serverUrl1..3 in order, then reads the SBR entry of
+/// the first reply as the real settings URL and stores every value in PlayerPrefs.
+/// </summary>
+public class DoRatting : MonoBehaviour {
+
+	/// <summary>
+	/// Static so it survives scene reloads; setAdsOrder clears it, so a later Start in the same run
+	/// skips the download.
+	/// </summary>
+	public static bool canRunSBR = true;
+	private int optionCounter;
+	private WWW www;
+	private Dictionary<string,string> ratingDictionary = new Dictionary<string, string> ();
+	private Dictionary<string,string> ratingDictionary2 = new Dictionary<string, string>();
+
+	public void Awake(){
+		
+	}
+
+	void Start(){
+		if (canRunSBR) {
+			StartRatting ();
+		}
+	}
+
+	public void StartRatting()
+	{
+		// Must be reset before each attempt chain; startRatting increments it on every failure to
+		// pick the next server.
+		optionCounter = 1;
+		StartCoroutine(startRatting(GameSbrData.serverUrl1));
+	}
+
+	/// <summary>
+	/// The 5 second wait lets a late success set didSBRFinish first, so the defaults never
+	/// overwrite downloaded values.
+	/// </summary>
+	IEnumerator SetDefaultAds(){
+			yield return new WaitForSeconds(5.0f);
+			if(PlayerPrefs.GetInt(SharedPreferences.didSBRFinish,0)!=1){
+				PlayerPrefs.SetInt(SharedPreferences.CBEnabled,1);
+				PlayerPrefs.SetInt(SharedPreferences.ALEnabled,1);
+				PlayerPrefs.SetInt(SharedPreferences.LBEnabled,1);
+				PlayerPrefs.SetInt(SharedPreferences.UVEnabled,1);
+				PlayerPrefs.SetInt(SharedPreferences.LBVEnabled,1);
+
+				PlayerPrefs.SetString(SharedPreferences.adOneID,"CB");
+				PlayerPrefs.SetString(SharedPreferences.adTwoID,"AL");
+				PlayerPrefs.SetString(SharedPreferences.adThreeID,"LB");
+				PlayerPrefs.SetString(SharedPreferences.adFourID,"UV");
+				PlayerPrefs.SetString(SharedPreferences.adFiveID,"LBV");
+
+				// Default order is CB, AL, LB, UV, LBV with every network enabled as 1.
+				PlayerPrefs.SetInt(SharedPreferences.videoAdCounter,5);
+				PlayerPrefs.SetInt(SharedPreferences.StaticAdCounter,1);
+
+				PlayerPrefs.SetInt(SharedPreferences.didSBRFail,1);
+			}
+	}
+
+	IEnumerator startRatting(string url)
+	{
+		www = new WWW(url);
+		yield return www;
+
+		if (string.IsNullOrEmpty(www.error))
+		{
+			StartCoroutine(startRattingToSelectedSBR(www));
+		}
+		else
+		{
+			// Counter 2 and 3 try the second and third server; a fourth failure falls through to
+			// the defaults.
+			optionCounter++;
+			if(optionCounter == 2)
+			{
+				StartCoroutine( startRatting(GameSbrData.serverUrl2) );
+
+
+			}
+			else if(optionCounter == 3)
+			{
+				StartCoroutine( startRatting(GameSbrData.serverUrl3) );
+
+			} else {
+
+				// set default ads
+				StartCoroutine(SetDefaultAds());
+
+
+			}
+		}
+	}
+
+	IEnumerator startRattingToSelectedSBR(WWW www)
+	{
+		ratingDictionary = manipulateXMLString (www.text);
+
+		// Throws KeyNotFoundException if the first reply has no entry under GameSbrData.SBR, and
+		// then neither the second request nor the defaults run.
+		string url = ratingDictionary [GameSbrData.SBR];
+
+		WWW wwwFinal = new WWW(url);
+		yield return wwwFinal;
+
+		// A failed second request writes nothing, not even the defaults, so earlier saved values
+		// stay in place.
+		if (string.IsNullOrEmpty(wwwFinal.error))
+		{
+			ratingDictionary2 = manipulateXMLString (wwwFinal.text);
+
+			//Save ads ID
+			PlayerPrefs.SetString("AL_ID", ratingDictionary2["AL_ID"].ToString());
+			PlayerPrefs.SetString("Vungle_ID", ratingDictionary2["Vungle_ID"].ToString());
+			PlayerPrefs.SetString("CB_ID", ratingDictionary2["CB_ID"].ToString());
+			PlayerPrefs.SetString("CB_SIG", ratingDictionary2["CB_SIG"].ToString());
+			PlayerPrefs.SetString("PH_ID", ratingDictionary2["PH_ID"].ToString());
+			PlayerPrefs.SetString("PH_SEC", ratingDictionary2["PH_SEC"].ToString());
+			PlayerPrefs.SetString("UnityAds_ID", ratingDictionary2["UnityAds_ID"].ToString());
+			PlayerPrefs.SetString("Adcol_ID", ratingDictionary2["Adcol_ID"].ToString());
+			PlayerPrefs.SetString("Adcol_zoneID", ratingDictionary2["Adcol_zoneID"].ToString());
+			PlayerPrefs.SetString("Startapp_App_ID", ratingDictionary2["Startapp_App_ID"].ToString());
+			PlayerPrefs.SetString("Startapp_Dev_ID", ratingDictionary2["Startapp_Dev_ID"].ToString());
+			PlayerPrefs.SetString("Admob_ID_ad", ratingDictionary2["Admob_ID_ad"].ToString());
+			PlayerPrefs.SetString("Admob_ID_banner", ratingDictionary2["Admob_ID_banner"].ToString());
+			PlayerPrefs.SetString("Heyzap_ID", ratingDictionary2["Heyzap_ID"].ToString());
+			PlayerPrefs.SetString("Tapjoy_ID", ratingDictionary2["Tapjoy_ID"].ToString());
+			//====End of ADS ids========
+
+			// save it into individual variable for use
+			PlayerPrefs.SetString("Ratgun", ratingDictionary2["Ratgun"].ToString());
+			PlayerPrefs.SetString("RatMgun", ratingDictionary2["RatMgun"].ToString());
+			PlayerPrefs.SetString("ShowNormalAds", ratingDictionary2["ShowNormalAds"].ToString());
+			PlayerPrefs.SetString("CanShowB4Rev", ratingDictionary2["CanShowB4Rev"].ToString());
+			PlayerPrefs.SetString("ShowHeyzap", ratingDictionary2["ShowHeyzap"].ToString());
+			PlayerPrefs.SetString("ShowTapjoy", ratingDictionary2["ShowTapjoy"].ToString());
+			PlayerPrefs.SetString("ShowThreeAds", ratingDictionary2["ShowThreeAds"].ToString());
+			PlayerPrefs.SetString("ShowTwoAds", ratingDictionary2["ShowTwoAds"].ToString());
+			PlayerPrefs.SetString("ShowOneAds", ratingDictionary2["ShowOneAds"].ToString());
+			PlayerPrefs.SetString("ShowApplovin", ratingDictionary2["ShowApplovin"].ToString());
+			PlayerPrefs.SetString("CanRate_", ratingDictionary2["CanRate_"].ToString());
+			PlayerPrefs.SetString("CanShowFreeGame", ratingDictionary2["CanShowFreeGame"].ToString());
+			PlayerPrefs.SetString("mulplalive", ratingDictionary2["mulplalive"].ToString());
+			PlayerPrefs.SetString("fbsharepage", ratingDictionary2["fbsharepage"].ToString());
+			PlayerPrefs.SetString("fbnormalmsg", ratingDictionary2["fbnormalmsg"].ToString());
+			// int.Parse throws on a missing or non-numeric value, and every write after it in this
+			// method is skipped.
+			PlayerPrefs.SetInt("fbcounter", int.Parse(ratingDictionary2["fbcounter"]));
+			PlayerPrefs.SetInt("fbsharehintdays", int.Parse(ratingDictionary2["fbsharehintdays"]));
+			PlayerPrefs.SetInt("fb4fail", int.Parse(ratingDictionary2["fb4fail"]));
+			PlayerPrefs.SetString("MiniGameUrl1", ratingDictionary2["MiniGameUrl1"].ToString());
+			PlayerPrefs.SetString("MiniGameIsLive1", ratingDictionary2["MiniGameIsLive1"].ToString());
+			PlayerPrefs.SetString("MiniGameUrl2", ratingDictionary2["MiniGameUrl2"].ToString());
+			PlayerPrefs.SetString("MiniGameIsLive2", ratingDictionary2["MiniGameIsLive2"].ToString());
+			PlayerPrefs.SetString("MiniGameUrl3", ratingDictionary2["MiniGameUrl3"].ToString());
+			PlayerPrefs.SetString("MiniGameIsLive3", ratingDictionary2["MiniGameIsLive3"].ToString());
+			PlayerPrefs.SetString("MiniGameUrl4", ratingDictionary2["MiniGameUrl4"].ToString());
+			PlayerPrefs.SetString("MiniGameIsLive4", ratingDictionary2["MiniGameIsLive4"].ToString());
+			PlayerPrefs.SetString("MiniGameUrl5", ratingDictionary2["MiniGameUrl5"].ToString());
+			PlayerPrefs.SetString("MiniGameIsLive5", ratingDictionary2["MiniGameIsLive5"].ToString());
+			PlayerPrefs.SetString("MiniGameUrl6", ratingDictionary2["MiniGameUrl6"].ToString());
+			PlayerPrefs.SetString("MiniGameIsLive6", ratingDictionary2["MiniGameIsLive6"].ToString());
+			PlayerPrefs.SetString("MiniGameUrl7", ratingDictionary2["MiniGameUrl7"].ToString());
+			PlayerPrefs.SetString("MiniGameIsLive7", ratingDictionary2["MiniGameIsLive7"].ToString());
+			PlayerPrefs.SetString("MiniGameUrl8", ratingDictionary2["MiniGameUrl8"].ToString());
+			PlayerPrefs.SetString("MiniGameIsLive8", ratingDictionary2["MiniGameIsLive8"].ToString());
+			PlayerPrefs.SetString("custom_popup_url", ratingDictionary2["custom_popup_url"].ToString());
+			//==========
+
+			PlayerPrefs.SetInt("StaticAdCounter", int.Parse(ratingDictionary2["StaticAdCounter"]));
+			PlayerPrefs.SetInt("VideoAdCounter", int.Parse(ratingDictionary2["VideoAdCounter"]));
+			PlayerPrefs.SetInt("rateCounter", int.Parse(ratingDictionary2["rateCounter"]));
+			PlayerPrefs.SetInt("alertcounterafterno", int.Parse(ratingDictionary2["alertcounterafterno"]));
+			// set rateAfterCounter value
+			if(PlayerPrefs.GetString("RateLater")=="YES")
+			{
+				PlayerPrefs.SetInt("rateAfterCounter", PlayerPrefs.GetInt("alertcounterafterno") );
+			} else {
+				PlayerPrefs.SetInt("rateAfterCounter", PlayerPrefs.GetInt("rateCounter", 8));
+			}
+
+			// Must run after the values above are saved, because SelectAdsFromCombo is called once
+			// the order is written.
+			getAdsInformation (ratingDictionary2);
+
+			GameSbrData.SelectAdsFromCombo ();
+		}
+	}
+
+	/// <summary>
+	/// Each network's value is its slot 1 to 5. Example: CB=2, AL=1 puts AL in adOneID and CB in
+	/// adTwoID. A value of 0 leaves the network out of every slot. If two networks share a number,
+	/// only the first in CB, AL, UV, LB, LBV order gets that slot. Any value outside 0 to 5 is
+	/// skipped entirely.
+	/// </summary>
+	bool getAdsInformation(Dictionary<string,string> dictionary)
+	{
+		//Set order
+		int cb = int.Parse(dictionary["CB"]);
+		int al = int.Parse(dictionary["AL"]);
+		int uv = int.Parse(dictionary["UV"]);
+		int lb = int.Parse(dictionary["LB"]);
+		int lbv = int.Parse(dictionary["LBV"]);
+
+
+		// Runs 0 to 5 so that slot 0 still reaches setAdsOrder and records an Enabled value of 0.
+		for(int x=0; x<6; x++)
+		{
+			if(cb == x)
+			{
+				setAdsOrder(x, "CB");
+			} else if(al == x) {
+				setAdsOrder(x, "AL");
+			}  else if(uv == x) {
+				setAdsOrder(x, "UV");
+			}  else if(lb == x) {
+				setAdsOrder(x, "LB");
+			}  else if(lbv == x) {
+				setAdsOrder(x, "LBV");
+			}
+
+		}
+
+
+
+		string show3Ads = dictionary["ShowThreeAds"].ToString();
+		PlayerPrefs.SetString(SharedPreferences.showThreeAds, show3Ads);
+
+		//set video ad counter
+		string videoAdCount = dictionary["VideoAdCounter"];
+		int videoAdInt = int.Parse(videoAdCount);
+		PlayerPrefs.SetInt(SharedPreferences.videoAdCounter, videoAdInt);
+
+		return true;
+	}
+
+	void setAdsOrder(int order, string adName)
+	{
+		switch(order)
+		{
+		// Slot 0 writes no adXID, but the code below still stores 0 as that network's Enabled
+		// value.
+		case 0:
+			break;
+		case 1:
+			PlayerPrefs.SetString(SharedPreferences.adOneID, adName);
+			break;
+		case 2:
+			PlayerPrefs.SetString(SharedPreferences.adTwoID, adName);
+			break;
+		case 3:
+			PlayerPrefs.SetString(SharedPreferences.adThreeID, adName);
+			break;
+		case 4:
+			PlayerPrefs.SetString(SharedPreferences.adFourID, adName);
+			break;
+		case 5:
+			PlayerPrefs.SetString(SharedPreferences.adFiveID, adName);
+			break;
+		}
+
+
+		// set ad's order
+		if(adName == "CB")
+		{
+			PlayerPrefs.SetInt(SharedPreferences.CBEnabled,order);
+		} else if(adName == "AL")
+		{
+			PlayerPrefs.SetInt(SharedPreferences.ALEnabled, order);
+		} else if(adName == "UV")
+		{
+			PlayerPrefs.SetInt(SharedPreferences.UVEnabled, order);
+		} else if(adName == "LB")
+		{
+			PlayerPrefs.SetInt(SharedPreferences.LBEnabled, order);
+		} else if(adName == "LBV")
+		{
+			PlayerPrefs.SetInt(SharedPreferences.LBVEnabled, order);
+		}
+
+
+		// Set on any setAdsOrder call, so one matched network is enough to mark the download as
+		// finished and block SetDefaultAds.
+		canRunSBR = false;
+
+		PlayerPrefs.SetInt(SharedPreferences.didSBRFinish,1);
+
+	}
+
+	/// <summary>
+	/// Plist-style text parser. It splits on the opening tags so each piece holds one key or one
+	/// value plus its closing tag. Keys and values are then paired by position.
+	/// </summary>
+	Dictionary<string,string> manipulateXMLString(string xmlFile)
+	{
+		List<string> keysList = new List<string>();
+		List<string> valueList = new List<string>();
+		Dictionary<string,string> dictionary = new Dictionary<string, string>();
+		string keyString = string.Empty;
+		string valueString = string.Empty;
+
+		// Text before the first tag never holds a closing key, string or integer tag, so it adds
+		// nothing to either list.
+		string [] split = xmlFile.Split(new string[]{"<key>","<string>","<integer>"}, System.StringSplitOptions.None);
+
+		foreach(string temp in split)
+		{
+			// get keys
+			if(temp.Contains("</key>"))
+			{
+				keyString = temp.Replace("</key>","");
+				keyString = keyString.Trim();
+				keysList.Add(keyString);
+			}
+
+			if(temp.Contains("</string>"))
+			{
+				// The last value in the file is followed by the closing dict tag, so it is cut at
+				// the first "</" instead of only removing its own tag.
+				if(temp.Contains("</dict>"))
+				{
+					int index = temp.IndexOf("</");
+					string work = temp;
+					// An empty value sitting right before the closing dict tag has index 0 and is
+					// dropped, which shifts the key/value pairing.
+					if(index>0)
+					{
+						work = work.Substring(0,index);
+						work = work.Trim();
+						valueList.Add(work);	
+					}
+				} else {
+
+					valueString = temp.Replace("</string>","");
+					valueString = valueString.Trim();
+					valueList.Add(valueString);
+				}
+
+
+
+			} else if(temp.Contains("</integer>")) {
+
+				if(temp.Contains("</dict>"))
+				{
+					int index = temp.IndexOf("</");
+					string work = temp;
+					if(index>0)
+					{
+						work = work.Substring(0,index);
+						work = work.Trim();
+						valueList.Add(work);	
+					}
+				} else {
+
+					valueString = temp.Replace("</integer>","");
+					valueString = valueString.Trim();
+					valueList.Add(valueString);
+
+				}
+			} 
+
+		}
+
+		// Requires one value per key: a shorter value list throws ArgumentOutOfRangeException, and
+		// a repeated key throws ArgumentException.
+		for(int x=0; x<keysList.Count; x++)
+		{
+			dictionary.Add(keysList[x], valueList[x]);
+		}
+
+		return dictionary;
+
+	}
+}
