@@ -8,7 +8,6 @@ using System.Text;
 using UnityEngine.UI;
 using System;
 using System.IO;
-using SwipeBasketball;
 using UnityEngine.SceneManagement;
 using System.Security.Cryptography.X509Certificates;
 

@@ -45,6 +45,7 @@ public class ShootAndGoalKeeper : MonoBehaviour {
 	int 				number;
 	int 				countno;
 	void Awake () {
+		instance = this;
 		StartCoroutine (Bewhat());
 	}
 	//check to be goalkeepr or player

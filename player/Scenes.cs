@@ -1,0 +1,181 @@
+// The scene table: what Unity's scene files would hold, in build order. Each scene lists its
+// objects with their scripts, the objects that start hidden, and the few inspector values that a
+// job cannot run without; the engine stand-in fills every other reference by field name.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+public static class Scenes
+{
+	public static readonly List<SceneDef> Table = new List<SceneDef>
+	{
+		new SceneDef { Names = new[] { "MainMenu" }, Objects = MainMenu },
+		new SceneDef { Names = new[] { "RoomController", "MultiPlayer" }, Objects = Lobby },
+		new SceneDef { Names = new[] { "ShootAndGoalKeeper" }, Objects = Match },
+		new SceneDef { Names = new[] { "Shoot" }, Objects = Practice },
+	};
+
+	static SceneObject On(string name, params Type[] scripts) { return new SceneObject { Name = name, Scripts = scripts }; }
+
+	static SceneObject Off(string name, params Type[] scripts) { return new SceneObject { Name = name, Scripts = scripts, Active = false }; }
+
+	static IEnumerable<SceneObject> Hidden(params string[] names) { return names.Select(n => Off(n)); }
+
+	static IEnumerable<string> Numbered(string name, int from, int to) { return Enumerable.Range(from, to - from + 1).Select(i => name + i); }
+
+	static IEnumerable<string> Indexed(string name, int count) { return Enumerable.Range(0, count).Select(i => name + "[" + i + "]"); }
+
+	static List<SceneObject> MainMenu()
+	{
+		var list = new List<SceneObject>
+		{
+			On("MainGameControler", typeof(MainGameControler)),
+			On("Mydropdown", typeof(Mydropdown)),
+			On("StoreManager", typeof(StoreManager)),
+			On("InAppPurchaseHandler", typeof(InAppPurchaseHandler)),
+			On("specielPackManager", typeof(specielPackManager)),
+			On("hourmanager", typeof(hourmanager)),
+			On("minigamedtaecontroler", typeof(minigamedtaecontroler)),
+			On("soundManager", typeof(soundManager)),
+			On("DoRatting", typeof(DoRatting)),
+			On("GameSbrData", typeof(GameSbrData)),
+			On("DownloadAndManipulate", typeof(DownloadAndManipulate)),
+			On("AdManager", typeof(AdManager)),
+			On("facebookcontroler", typeof(facebookcontroler)),
+			On("checkforreview", typeof(checkforreview)),
+			Off("AutoHidePopup", typeof(selffhide)),
+		};
+		list.AddRange(Hidden("notconnectedtointernet", "NotConnectedToInternet", "Store", "store", "purchasepopup", "NotEnoughCoins",
+			"specielPackpanel", "oneTimeOffer", "minigamepanel", "notification", "OnlineCheck", "OfflineCheck"));
+		list.AddRange(Hidden(Numbered("MiniGamepopup", 1, 8).ToArray()));
+		return list;
+	}
+
+	static List<SceneObject> Lobby()
+	{
+		var list = new List<SceneObject>
+		{
+			new SceneObject
+			{
+				Name = "RoomController", Scripts = new[] { typeof(RoomController) },
+				Setup = g =>
+				{
+					// Room user counts when the free-game flag is on: 10 to 19 users, plus up to 4.
+					RoomController rooms = g.GetComponent<RoomController>();
+					rooms.minnoofuser = Enumerable.Repeat(10, Engine.ArrayLength).ToArray();
+					rooms.maxnoofuser = Enumerable.Repeat(20, Engine.ArrayLength).ToArray();
+					rooms.alternatevalue = Enumerable.Repeat(5, Engine.ArrayLength).ToArray();
+				}
+			},
+			On("RateUsHanddler", typeof(RateUsHanddler)),
+			On("RattingHandler", typeof(RattingHandler)),
+			On("multiPlayerData", typeof(multiPlayerData)),
+			On("FacebookManager", typeof(FacebookManager)),
+			On("Facebookhandler", typeof(Facebookhandler)),
+			On("facebookShareManager", typeof(facebookShareManager)),
+			On("PlayerAcheivementsHandler", typeof(PlayerAcheivementsHandler)),
+			On("iconchanger", typeof(iconchanger)),
+			On("MultiPlayerShopManager", typeof(MultiPlayerShopManager)),
+			On("tournamentdata", typeof(tournamentdata)),
+			On("AdManager", typeof(AdManager)),
+			On("soundManager", typeof(soundManager)),
+			Off("tournament", typeof(tournamentmanager)),
+			Off("connecting", typeof(connecting)),
+		};
+		list.AddRange(Hidden("BetPanel", "BetPanel2", "BetPanel3", "NotEnoghCoins", "notConnectedToInternet", "FBLoginPopup",
+			"GameOverDialouge", "sharefortournamentpopup", "DoNotSelectBet", "SelectPlayer", "whitebackground", "drawtxt",
+			"text_simple", "text_MG", "text_gun", "RateUsDialog", "store", "fbloginpanel", "noconnected", "AlreadyLoggedin",
+			"FbConnecting", "EnterNamePopup", "shareforpanel", "xpsharepopup", "LoginToFBpopup", "Facebookpopup",
+			"freegamepopup", "rattingUIPanel", "internetOffButton", "FBSHarePopup", "popupForFreeGameDownload", "iconscroll",
+			"endtournamentpopup", "tournamentwon", "tournamentLostpopup", "gunSelectScreen", "gunUnlockPopup"));
+		list.AddRange(Hidden(Numbered("MiniGamepopup", 1, 5).Concat(Indexed("userWin", 3)).Concat(Indexed("ComputerWin", 3)).ToArray()));
+		return list;
+	}
+
+	/// <summary>The pro keeper's on-screen buttons, in screen pixels from the bottom left of a
+	/// 1280 x 720 screen: side steps in the lower corners, the eight dives in a grid around the goal.</summary>
+	public static readonly Dictionary<string, Rect> KeeperButtons = new Dictionary<string, Rect>
+	{
+		{ "TouchMoveLeft", new Rect(20, 20, 120, 120) }, { "TouchMoveRight", new Rect(1140, 20, 120, 120) },
+		{ "JumpMidleftup", new Rect(340, 420, 200, 120) }, { "JumpUp", new Rect(540, 420, 200, 120) }, { "JumpMidRightup", new Rect(740, 420, 200, 120) },
+		{ "JumpLeft", new Rect(340, 300, 200, 120) }, { "jumpRight", new Rect(740, 300, 200, 120) },
+		{ "JumpMidleftDown", new Rect(340, 180, 200, 120) }, { "JumpDown", new Rect(540, 180, 200, 120) }, { "JumpMidRightDown", new Rect(740, 180, 200, 120) },
+	};
+
+	/// <summary>The zones GoalKeeper2 poses toward, in its order: top left, top right, left, right,
+	/// bottom left, bottom right, up, down (metres on the goal plane).</summary>
+	static readonly Vector3[] zones =
+	{
+		new Vector3(-2.5f, 2f, 0f), new Vector3(2.5f, 2f, 0f), new Vector3(-2.5f, 1f, 0f), new Vector3(2.5f, 1f, 0f),
+		new Vector3(-2.5f, 0.3f, 0f), new Vector3(2.5f, 0.3f, 0f), new Vector3(0f, 2f, 0f), new Vector3(0f, 0.3f, 0f),
+	};
+
+	static List<SceneObject> Match()
+	{
+		var list = new List<SceneObject>
+		{
+			On("ShootAndGoalKeeper", typeof(ShootAndGoalKeeper)),
+			On("uniformcontroller", typeof(uniformcontroller)),
+			On("soundManager", typeof(soundManager)),
+			On("MultiplayerControler", typeof(MultiplayerControler)),
+			On("chattext", typeof(chattext)),
+			On("pausemanager", typeof(pausemanager)),
+			On("AdManager", typeof(AdManager)),
+			On("multiPlayerData", typeof(multiPlayerData)),
+			new SceneObject
+			{
+				Name = "GoalKeeper_2", Scripts = new[] { typeof(GoalKeeper2), typeof(GoalKeeperHorizontalFly2), typeof(Animator) },
+				Setup = g => g.GetComponent<GoalKeeper2>().positions = zones.Select((p, i) =>
+				{
+					Transform t = Engine.Named("positions[" + i + "]").transform;
+					t.position = p;
+					return t;
+				}).ToArray()
+			},
+			On("GoalKeeper_1", typeof(GoalKeeperHorizontalFly)),
+			On("GoalKeeperClone", typeof(GoalKeeperClone)),
+			On("FootBall", typeof(Shoot)),
+			On("BallTarget", typeof(BallTarget)),
+			On("GoalDetermine", typeof(GoalDetermine)),
+			On("ShootAI", typeof(ShootAI)),
+			On("ShootAIDebug", typeof(ShootAIDebug)),
+			On("SwitchCamera", typeof(SwitchCamera)),
+			On("DemoGoalKeeper", typeof(DemoGoalKeeper)),
+			On("GoalKeeperLevel", typeof(GoalKeeperLevel)),
+			new SceneObject
+			{
+				Name = "inputmanager", Scripts = new[] { typeof(FPSInputControllerMobile2) },
+				Setup = g =>
+				{
+					FPSInputControllerMobile2 input = g.GetComponent<FPSInputControllerMobile2>();
+					foreach (var button in KeeperButtons)
+						typeof(FPSInputControllerMobile2).GetField(button.Key).SetValue(input, new TouchScreenVal(button.Value));
+				}
+			},
+			Off("ChatPopup", typeof(chatboxdisable)),
+			Off("ComputerChatpopup", typeof(chatboxdisable)),
+			Off("TextScroll", typeof(chatviewDisable)),
+		};
+		list.AddRange(Hidden("DrawPopup", "QuitGamePanel", "lostconnection", "LostGame", "chatpopup", "chat", "Closetextscroll", "FatsShoes"));
+		list.AddRange(Hidden(Indexed("playergoals", 5).Concat(Indexed("Computergoals", 5)).ToArray()));
+		return list;
+	}
+
+	static List<SceneObject> Practice()
+	{
+		return new List<SceneObject>
+		{
+			On("levelcontroler", typeof(levelcontroler)),
+			On("soundManager", typeof(soundManager)),
+			On("FootBall", typeof(Shoot)),
+			On("BallTarget", typeof(BallTarget)),
+			On("GoalDetermine", typeof(GoalDetermine)),
+			new SceneObject { Name = "GoalKeeper_1", Scripts = new[] { typeof(GoalKeeperHorizontalFly) }, Setup = g => g.GetComponent<GoalKeeperHorizontalFly>().IsAIControl = true },
+			On("GoalKeeperLevel", typeof(GoalKeeperLevel)),
+			On("DemoGoalKeeper", typeof(DemoGoalKeeper)),
+			On("GkDbg", typeof(GKDebug)),
+			Off("PausePanel"),
+		};
+	}
+}
