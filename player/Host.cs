@@ -16,6 +16,8 @@ public static class Host
 		Engine.Scenes = Scenes.Table;
 		Engine.Reset();
 		Engine.LoadLevel(0);
+		// The first frame builds the scene, the second starts its scripts: the menu is on screen.
+		Engine.Frame();
 		Engine.Frame();
 	}
 
@@ -61,13 +63,16 @@ public static class Host
 			Console.WriteLine("No " + owner + " in this scene");
 			return;
 		}
-		MethodInfo m = script.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
+		// One argument takes the whole rest of the line; a method of several takes one word each.
+		string[] words = arg == null ? new string[0] : arg.Split(' ');
+		MethodInfo m = script.GetType().GetMethods().FirstOrDefault(x => x.Name == method && (x.GetParameters().Length == words.Length || (x.GetParameters().Length == 1 && arg != null)));
 		if (m == null)
 		{
 			Console.WriteLine("No button calls " + target + (arg == null ? "" : " " + arg));
 			return;
 		}
-		object[] args = arg == null ? null : new[] { Argument(m.GetParameters()[0].ParameterType, arg) };
+		ParameterInfo[] ps = m.GetParameters();
+		object[] args = ps.Length == 1 ? new[] { Argument(ps[0].ParameterType, arg) } : ps.Select((p, i) => Argument(p.ParameterType, words[i])).ToArray();
 		try { m.Invoke(script, args); }
 		catch (TargetInvocationException e) { Engine.Report(e.InnerException, script); }
 	}

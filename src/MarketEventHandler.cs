@@ -55,38 +55,38 @@ public class MarketEventHandler : MonoBehaviour
 	public void onItemPurchased(PurchasableVirtualItem pvi, string payload) 
 	{
 		
-		if(pvi.Name == "Coins1k")
+		if(pvi.Name == "1000 coins")
 		{
 			Debug.Log("onItemPurchased"+ pvi.Name);
 			PlayerPrefs.SetInt("CoinsCurruncy",PlayerPrefs.GetInt("CoinsCurruncy") + 1000);
 		}
-		else if(pvi.Name == "Coins5k")
+		else if(pvi.Name == "5000 coins")
 		{
 			Debug.Log("onItemPurchased"+ pvi.Name);
 			PlayerPrefs.SetInt("CoinsCurruncy",PlayerPrefs.GetInt("CoinsCurruncy") + 5000);
 		}
-		else if(pvi.Name == "Coins10k")
+		else if(pvi.Name == "10000 coins")
 		{
 			Debug.Log("onItemPurchased"+ pvi.Name);
 			PlayerPrefs.SetInt("CoinsCurruncy",PlayerPrefs.GetInt("CoinsCurruncy")+ 10000);
 		}
-		else if(pvi.Name == "Coins50k")
+		else if(pvi.Name == "50000 coins")
 		{
 			Debug.Log("onItemPurchased"+ pvi.Name);
 			PlayerPrefs.SetInt("CoinsCurruncy",PlayerPrefs.GetInt("CoinsCurruncy") + 50000);
 		}
-		else if(pvi.Name == "Coins100k")
+		else if(pvi.Name == "100000 coins")
 		{
 			Debug.Log("onItemPurchased"+ pvi.Name);
 			PlayerPrefs.SetInt("CoinsCurruncy",PlayerPrefs.GetInt("CoinsCurruncy")+ 100000);
 		}
-		else if(pvi.Name == "Coins150k")
+		else if(pvi.Name == "500000 coins")
 		{
 			Debug.Log("onItemPurchased"+ pvi.Name);
-			PlayerPrefs.SetInt("CoinsCurruncy",PlayerPrefs.GetInt("CoinsCurruncy")+ 150000);
+			PlayerPrefs.SetInt("CoinsCurruncy",PlayerPrefs.GetInt("CoinsCurruncy")+ 500000);
 		}
 		
-		else if(pvi.Name == "SuperShoes")
+		else if(pvi.Name == "Super Shoes")
 		{
 			Debug.Log("onItemPurchased"+ pvi.Name);
 			PlayerPrefs.SetString("SuperShoes","YES");
@@ -119,7 +119,7 @@ public class MarketEventHandler : MonoBehaviour
 			PlayerPrefs.SetInt("CoinsCurruncy",PlayerPrefs.GetInt("CoinsCurruncy") + 2000000);
 			PlayerPrefs.SetString("UnlockAll","Yes");
 		}
-		else if(pvi.Name == "NoAds")
+		else if(pvi.Name == "RemoveAds")
 		{
 			Debug.Log("onItemPurchased"+ pvi.Name);
 			

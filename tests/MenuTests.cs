@@ -11,13 +11,14 @@ public class MenuTests
 		{
 			PlayerPrefs.SetString("MiniGameIsLive2", "YES");
 			PlayerPrefs.SetFloat("volumeMusic", 0.4f);
+			int before = game.Output.Length;
 			Host.Start();
 			game.Do("wait 12");
 			Assert.Equal("MainMenu", game.Scene);
 			Assert.True(game.Active("MiniGame2"));
 			Assert.False(game.Active("MiniGame1"));
 			Assert.Equal(0.4f, Engine.Named("slider").GetComponent<UnityEngine.UI.Slider>().value);
-			string[] clips = game.Output.Split('\n').Where(l => l.StartsWith("Animation Players[1]")).ToArray();
+			string[] clips = game.Output.Substring(before).Split('\n').Where(l => l.StartsWith("Animation Players[1]")).ToArray();
 			Assert.True(clips.Length >= 4);
 			Assert.Contains("playeranim[1]", clips[1]);
 			Assert.Contains("playeranim[0]", clips[2]);

@@ -43,6 +43,12 @@ namespace Facebook.Unity
 	public sealed class FB
 	{
 		static int posts;
+
+		/// <summary>The SDK answers later, not inside the call: at the end of the frame.</summary>
+		static void Reply<T>(FacebookDelegate<T> callback, Result result) where T : IResult
+		{
+			if (callback != null) UnityEngine.Engine.Later(0f, () => callback((T)(IResult)result));
+		}
 		public static string AppId { get { return "0"; } }
 		public static bool IsInitialized { get; private set; }
 		public static bool IsLoggedIn { get { return AccessToken.CurrentAccessToken != null; } }
@@ -58,7 +64,7 @@ namespace Facebook.Unity
 		public static void Init(InitDelegate onInitComplete = null, HideUnityDelegate onHideUnity = null, string authResponse = null)
 		{
 			IsInitialized = true;
-			onInitComplete?.Invoke();
+			if (onInitComplete != null) UnityEngine.Engine.Later(0f, () => onInitComplete());
 		}
 		public static void ActivateApp() { }
 
@@ -66,12 +72,12 @@ namespace Facebook.Unity
 		{
 			if (Cancel)
 			{
-				callback?.Invoke(new Result { Cancelled = true, RawResult = "{\"cancelled\":true}" });
+				Reply(callback, new Result { Cancelled = true, RawResult = "{\"cancelled\":true}" });
 				return;
 			}
 			IEnumerable<string> granted = AccessToken.CurrentAccessToken?.Permissions ?? new string[0];
 			AccessToken.CurrentAccessToken = new AccessToken { UserId = UserId, Permissions = granted.Union(permissions ?? new string[0]).ToList() };
-			callback?.Invoke(new Result { RawResult = JsonSerializer.Serialize(new { user_id = UserId, granted_permissions = AccessToken.CurrentAccessToken.Permissions }) });
+			Reply(callback, new Result { RawResult = JsonSerializer.Serialize(new { user_id = UserId, granted_permissions = AccessToken.CurrentAccessToken.Permissions }) });
 		}
 		public static void LogInWithReadPermissions(IEnumerable<string> permissions = null, FacebookDelegate<ILoginResult> callback = null) { LogIn(permissions, callback); }
 		public static void LogInWithPublishPermissions(IEnumerable<string> permissions = null, FacebookDelegate<ILoginResult> callback = null) { LogIn(permissions, callback); }
@@ -79,7 +85,7 @@ namespace Facebook.Unity
 
 		public static void API(string query, HttpMethod method, FacebookDelegate<IGraphResult> callback = null, IDictionary<string, string> formData = null)
 		{
-			if (!IsLoggedIn) { callback?.Invoke(new Result { Error = "not logged in" }); return; }
+			if (!IsLoggedIn) { Reply(callback, new Result { Error = "not logged in" }); return; }
 			string path = query.Split('?')[0];
 			object body;
 			if (path == "me")
@@ -94,17 +100,17 @@ namespace Facebook.Unity
 				body = new { data = new[] { AccessToken.CurrentAccessToken.Permissions.Concat(new[] { "installed", "basic_info" }).Distinct().ToDictionary(p => p, p => 1) } };
 			else if (path == "me/feed" && method == HttpMethod.POST)
 				body = new { id = NewPost() };
-			else { callback?.Invoke(new Result { Error = "unknown graph path " + path }); return; }
-			callback?.Invoke(new Result { RawResult = JsonSerializer.Serialize(body) });
+			else { Reply(callback, new Result { Error = "unknown graph path " + path }); return; }
+			Reply(callback, new Result { RawResult = JsonSerializer.Serialize(body) });
 		}
 
 		static string NewPost() { return UserId + "_" + (++posts); }
 
 		static void Share(FacebookDelegate<IShareResult> callback)
 		{
-			if (!IsLoggedIn || Cancel) { callback?.Invoke(new Result { Cancelled = true, RawResult = "{\"cancelled\":true}" }); return; }
+			if (!IsLoggedIn || Cancel) { Reply(callback, new Result { Cancelled = true, RawResult = "{\"cancelled\":true}" }); return; }
 			string id = NewPost();
-			callback?.Invoke(new Result { PostId = id, RawResult = "{\"postId\":\"" + id + "\"}" });
+			Reply(callback, new Result { PostId = id, RawResult = "{\"postId\":\"" + id + "\"}" });
 		}
 		public static void ShareLink(Uri contentURL = null, string contentTitle = "", string contentDescription = "", Uri photoURL = null, FacebookDelegate<IShareResult> callback = null) { Share(callback); }
 		public static void FeedShare(string toId = "", Uri link = null, string linkName = "", string linkCaption = "", string linkDescription = "", Uri picture = null, string mediaSource = "", FacebookDelegate<IShareResult> callback = null) { Share(callback); }
@@ -113,8 +119,8 @@ namespace Facebook.Unity
 		{
 			public static void AppInvite(Uri appLinkUrl, Uri previewImageUrl = null, FacebookDelegate<IAppInviteResult> callback = null)
 			{
-				if (!IsLoggedIn || Cancel) { callback?.Invoke(new Result { Cancelled = true }); return; }
-				callback?.Invoke(new Result { RawResult = "{\"didComplete\":true}" });
+				if (!IsLoggedIn || Cancel) { Reply(callback, new Result { Cancelled = true }); return; }
+				Reply(callback, new Result { RawResult = "{\"didComplete\":true}" });
 			}
 		}
 	}
