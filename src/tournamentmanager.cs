@@ -2241,16 +2241,16 @@ public class tournamentmanager : MonoBehaviour {
     }
 
     /// <summary>
-    /// Winner's payout. Five times betprice1 is added to CoinsCurrency; for example, a bet of 200
-    /// adds 1000. With no stored bet, the payout is 0 coins.
+    /// Winner's payout. Five times the stake (BetPrice1) is added to CoinsCurruncy; for example, a
+    /// bet of 200 adds 1000. With no stored bet, the payout is 0 coins.
     /// </summary>
     public void tournamentwant()
     {
         tournamentwon.SetActive(false);
         ads.showVideoAds();
         isendgameshowing = false;
-        int mcoin = PlayerPrefs.GetInt("betprice1", 0);
-        PlayerPrefs.SetInt("CoinsCurrency", PlayerPrefs.GetInt("CoinsCurrency", 0) + (mcoin * 5));
+        int mcoin = PlayerPrefs.GetInt("BetPrice1", 0);
+        PlayerPrefs.SetInt("CoinsCurruncy", PlayerPrefs.GetInt("CoinsCurruncy", 0) + (mcoin * 5));
         tournament.SetActive(false);
         room.SetActive(true);
     }

@@ -89,7 +89,7 @@ public class OnlineTests
 		("HollywoodBoys", 39), ("HollywoodGirls", 39), ("SportsBoys", 59), ("SportsGirls", 509),
 	};
 
-	static void ServeNameLists(Server server)
+	internal static void ServeNameLists(Server server)
 	{
 		server.Files["downloads.example/ping.png"] = Server.Png(1, 1);
 		server.Files["photos.example/face.png"] = Server.Png(64, 48);
