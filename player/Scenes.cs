@@ -35,7 +35,17 @@ public static class Scenes
 			On("StoreManager", typeof(StoreManager)),
 			On("InAppPurchaseHandler", typeof(InAppPurchaseHandler)),
 			On("specielPackManager", typeof(specielPackManager)),
-			On("hourmanager", typeof(hourmanager)),
+			new SceneObject
+			{
+				// Its countdown has texts of its own, apart from the deal countdown's of the same names.
+				Name = "hourmanager", Scripts = new[] { typeof(hourmanager) },
+				Setup = g =>
+				{
+					hourmanager hours = g.GetComponent<hourmanager>();
+					hours.Hours = Engine.Named("MiniGameMinutesLeft").GetComponent<UnityEngine.UI.Text>();
+					hours.Minutes = Engine.Named("MiniGameSecondsLeft").GetComponent<UnityEngine.UI.Text>();
+				}
+			},
 			On("minigamedtaecontroler", typeof(minigamedtaecontroler)),
 			On("soundManager", typeof(soundManager)),
 			On("DoRatting", typeof(DoRatting)),
@@ -76,7 +86,17 @@ public static class Scenes
 			On("facebookShareManager", typeof(facebookShareManager)),
 			On("PlayerAcheivementsHandler", typeof(PlayerAcheivementsHandler)),
 			On("iconchanger", typeof(iconchanger)),
-			On("MultiPlayerShopManager", typeof(MultiPlayerShopManager)),
+			new SceneObject
+			{
+				Name = "MultiPlayerShopManager", Scripts = new[] { typeof(MultiPlayerShopManager) },
+				// The gun entries sit on panels that the shop turns and shows.
+				Setup = g =>
+				{
+					foreach (string list in new[] { "gunSelectionDetail", "gunDetails" })
+						foreach (string entry in Indexed(list, Engine.ArrayLength))
+							Engine.Named(entry).transform.parent = Engine.Named(list + "Panel").transform;
+				}
+			},
 			On("tournamentdata", typeof(tournamentdata)),
 			On("AdManager", typeof(AdManager)),
 			On("soundManager", typeof(soundManager)),
