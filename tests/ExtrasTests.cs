@@ -286,7 +286,7 @@ public class ExtrasTests
 		{
 			Engine.Named("slider").GetComponent<Slider>().value = 0.7f;
 			game.Do("tap soundManager.musicValueChanged");
-			Assert.Equal(0.7f, PlayerPrefs.GetFloat("volumeMusic"));
+			Assert.Equal(0.7f, PlayerPrefs.GetFloat("volumeMusic", 0f));
 			Host.Start();
 			Assert.Equal(0.7f, Engine.Named("slider").GetComponent<Slider>().value);
 			Assert.Equal(0.7f, Engine.Named("soundManager").GetComponents<AudioSource>()[0].volume);

@@ -66,6 +66,20 @@ public class MatchTests
 	}
 
 	[Fact]
+	public void TheBeginnersKeeperStepsSidewaysToTheTouchAndDoesNotDive()
+	{
+		using (var game = new Game())
+		{
+			MatchScene(game);
+			for (int i = 0; i < 40 && !ShootAndGoalKeeper.isgoalkeeper; i++)
+				game.Do("wait 0.5");
+			game.Do("touch 940 600", "wait 1");
+			Assert.Equal(3f, GoalKeeperHorizontalFly.share.handsAt.x, 2);
+			Assert.Equal(1f, GoalKeeperHorizontalFly.share.handsAt.y, 2);
+		}
+	}
+
+	[Fact]
 	public void PracticeKicksAndTheBallComesBack()
 	{
 		using (var game = new Game(5))

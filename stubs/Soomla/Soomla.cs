@@ -14,21 +14,15 @@ namespace Soomla.Store
 	public abstract class VirtualItem
 	{
 		public string Name;
-		public string Description;
 		public string ItemId { get; protected set; }
 	}
-	public abstract class PurchasableVirtualItem : VirtualItem
-	{
-		public PurchaseType PurchaseType { get; protected set; }
-	}
+	public abstract class PurchasableVirtualItem : VirtualItem { }
 	public abstract class VirtualGood : PurchasableVirtualItem
 	{
 		protected VirtualGood(string name, string description, string itemId, PurchaseType purchaseType)
 		{
 			Name = name;
-			Description = description;
 			ItemId = itemId;
-			PurchaseType = purchaseType;
 		}
 	}
 	public class SingleUseVG : VirtualGood
@@ -54,9 +48,7 @@ namespace Soomla.Store
 	public abstract class PurchaseType { }
 	public class PurchaseWithMarket : PurchaseType
 	{
-		public string ProductId { get; }
-		public double Price { get; }
-		public PurchaseWithMarket(string productId, double price) { ProductId = productId; Price = price; }
+		public PurchaseWithMarket(string productId, double price) { }
 	}
 
 	public interface IStoreAssets

@@ -44,7 +44,6 @@ namespace UnityEngine
 		(byte[] bytes, string error) Result { get { return request.Result; } }
 		public bool isDone { get { request.Wait(); return true; } }
 		public string error { get { return Result.error; } }
-		public byte[] bytes { get { return Result.bytes; } }
 		public int bytesDownloaded { get { return Result.bytes.Length; } }
 		public string text { get { return System.Text.Encoding.UTF8.GetString(Result.bytes); } }
 		public string data { get { return text; } }

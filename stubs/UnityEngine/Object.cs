@@ -53,13 +53,12 @@ namespace UnityEngine
 		public Transform transform { get; }
 
 		public GameObject() : this("New Game Object") { }
-		public GameObject(string name) : this(name, true) { }
-		internal GameObject(string name, bool register)
+		public GameObject(string name)
 		{
 			this.name = name;
 			transform = new RectTransform();
 			Attach(transform);
-			if (register) Engine.Objects.Add(this);
+			Engine.Objects.Add(this);
 		}
 
 		public bool activeSelf { get { return active; } }
@@ -72,7 +71,7 @@ namespace UnityEngine
 		{
 			Component c = (Component)Activator.CreateInstance(type, true);
 			Attach(c);
-			if (activeInHierarchy && Engine.Running) Engine.Wake(c);
+			if (activeInHierarchy) Engine.Wake(c);
 			return c;
 		}
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
@@ -139,7 +138,6 @@ namespace UnityEngine
 		internal float until;
 		internal int frame;
 		internal bool done;
-		internal string method;
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -165,18 +163,11 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(string methodName, object value)
 		{
 			MethodInfo m = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			IEnumerator e = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value });
-			Coroutine co = StartCoroutine(e);
-			co.method = methodName;
-			return co;
+			return StartCoroutine((IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value }));
 		}
 		public void StopCoroutine(IEnumerator routine)
 		{
 			foreach (Coroutine co in routines.Where(c => c.stack.Contains(routine)).ToList()) Stop(co);
-		}
-		public void StopCoroutine(string methodName)
-		{
-			foreach (Coroutine co in routines.Where(c => c.method == methodName).ToList()) Stop(co);
 		}
 		public void StopAllCoroutines() { foreach (Coroutine co in routines.ToList()) Stop(co); }
 		void Stop(Coroutine co) { co.done = true; routines.Remove(co); }
@@ -200,7 +191,6 @@ namespace UnityEngine
 			get { return _parent == null ? localPosition : _parent.position + localPosition; }
 			set { localPosition = _parent == null ? value : value - _parent.position; }
 		}
-		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index)
 		{
 			while (children.Count <= index)
