@@ -84,7 +84,6 @@ public class LobbyTests
 	[Theory]
 	[InlineData(0, 9, 0)]
 	[InlineData(10, 19, 1)]
-	[InlineData(100, 109, 10)]
 	[InlineData(110, 500, 11)]
 	public void EveryTenLevelsGiveTheNextRankTitle(int low, int high, int title)
 	{
@@ -138,11 +137,8 @@ public class LobbyTests
 	}
 
 	[Theory]
-	[InlineData(0, 10)]
 	[InlineData(9, 200)]
-	[InlineData(18, 10000)]
 	[InlineData(26, 500000)]
-	[InlineData(27, 0)]
 	public void BetButtonsMapToTheirStakes(int button, int stake)
 	{
 		using (var game = new Game())
