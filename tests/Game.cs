@@ -25,6 +25,8 @@ public sealed class Game : IDisposable
 			Environment.SetEnvironmentVariable(name, null);
 		Environment.SetEnvironmentVariable("UNITY_DATA_PATH", DataPath);
 		Environment.SetEnvironmentVariable("UNITY_SEED", seed.ToString());
+		// No test reaches past this machine: without a server of its own, downloads meet a closed port.
+		Environment.SetEnvironmentVariable("WWW_BASE", "http://127.0.0.1:1");
 		foreach (var s in settings) Environment.SetEnvironmentVariable(s.name, s.value);
 		FreshStatics();
 		Console.SetOut(output);
