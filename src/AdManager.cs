@@ -57,20 +57,22 @@ public class AdManager : MonoBehaviour
 
 	public void showStaticAds()
 	{
-		if (adsRemoved)
-			return;
-		staticRequests++;
-		if (staticRequests % Mathf.RoundToInt(Mathf.Max(1, PlayerPrefs.GetInt(SharedPreferences.StaticAdCounter, 1))) == 0)
-			show("interstitial");
+		request(ref staticRequests, SharedPreferences.StaticAdCounter, 1, "interstitial");
 	}
 
 	public void showVideoAds()
 	{
+		request(ref videoRequests, SharedPreferences.videoAdCounter, 5, "video");
+	}
+
+	/// <summary>Counts one request; every Nth (N saved under counterKey) shows an ad.</summary>
+	void request(ref int requests, string counterKey, int fallback, string kind)
+	{
 		if (adsRemoved)
 			return;
-		videoRequests++;
-		if (videoRequests % Mathf.RoundToInt(Mathf.Max(1, PlayerPrefs.GetInt(SharedPreferences.videoAdCounter, 5))) == 0)
-			show("video");
+		requests++;
+		if (requests % System.Math.Max(1, PlayerPrefs.GetInt(counterKey, fallback)) == 0)
+			show(kind);
 	}
 
 	public void showmybanner()
