@@ -47,9 +47,11 @@ public class DemoGoalKeeper : MonoBehaviour
 		StartCoroutine(nextTurn());
 	}
 
+	/// <summary>The pause outlasts ShootAndGoalKeeper.ShootBall's 1 to 2.5 s timer, which starts at every
+	/// "Ready": a shooter's turn ends before its timer can fire in the keeper's turn that follows.</summary>
 	IEnumerator nextTurn()
 	{
-		yield return new WaitForSeconds(1.5f);
+		yield return new WaitForSeconds(2.5f);
 		startnewturn();
 	}
 

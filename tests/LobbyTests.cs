@@ -45,6 +45,7 @@ public class LobbyTests
 			}
 			game.Do("wait 0.05");
 		}
+		game.Do("wait 0.1");
 	}
 
 	[Fact]

@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -26,17 +27,21 @@ public class MatchTests
 		using (var game = new Game(3))
 		{
 			IntoMatch(game, "Begnier");
-			for (int i = 0; i < 400 && game.Scene == "ShootAndGoalKeeper"; i++)
+			// The player kicks at each whistle.
+			for (int i = 0; i < 2000 && game.Scene == "ShootAndGoalKeeper"; i++)
 			{
 				if (ShootAndGoalKeeper.isshoter && !ShootAndGoalKeeper.instance.Stoptimer && !Shoot.share.flying)
 					game.Do("swipe 640 100 940 300");
-				game.Do("wait 0.5");
+				game.Do("wait 0.1");
 				if (ShootAndGoalKeeper.PlayerShootno == 5 && ShootAndGoalKeeper.ComputerShootno == 5 && game.Scene == "ShootAndGoalKeeper")
 					Assert.True(game.Active("playergoals[4]") && game.Active("Computergoals[4]"));
 			}
 			Assert.Equal("RoomController", game.Scene);
-			Assert.Contains("BeShooter", game.Output);
-			Assert.Contains("BeGoalKeeper", game.Output);
+			Assert.Equal(5, ShootAndGoalKeeper.PlayerShootno);
+			Assert.Equal(5, ShootAndGoalKeeper.ComputerShootno);
+			Assert.Equal(10, Regex.Matches(game.Output, "Kick toward").Count);
+			// Each of the computer's five kicks comes in a keeper turn of the player's, after its whistle.
+			Assert.Equal(5, Regex.Matches(game.Output, "BeGoalKeeper((?!BeShooter|Kick).)*whistlesound((?!BeShooter|Kick).)*Computer shoots", RegexOptions.Singleline).Count);
 			Assert.Equal(1, game.Int("TotalgamesPlayed"));
 			Assert.Equal(ShootAndGoalKeeper.PlayerGoal, game.Int("PlayerGoal"));
 			Assert.Equal(ShootAndGoalKeeper.PlayerGoal > ShootAndGoalKeeper.ComputerGoal, RoomController.DidUserWin);
@@ -89,7 +94,7 @@ public class MatchTests
 			game.Do("swipe 640 100 940 300", "wait 1");
 			Assert.Contains("Kick toward 3.00, 1.50", game.Output);
 			Assert.True(game.Output.Contains("Goal!") || game.Output.Contains("Saved!"));
-			game.Do("wait 1");
+			game.Do("wait 2");
 			Assert.Equal(Shoot.spot.z, Shoot.share.transform.position.z);
 			game.Do("swipe 640 100 540 200", "wait 1");
 			Assert.Contains("Kick toward -1.00, 0.50", game.Output);
@@ -110,11 +115,11 @@ public class MatchTests
 			Shoot.share.kick(new Vector3(1f, 1f, 0f));
 			game.Do("wait 0.6");
 			Assert.Contains("Saved!", game.Output);
-			game.Do("wait 2");
+			game.Do("wait 3");
 			Shoot.share.kick(new Vector3(3.4f, 2.3f, 0f));
 			game.Do("wait 0.6");
 			Assert.Contains("Goal!", game.Output);
-			game.Do("wait 2");
+			game.Do("wait 3");
 			Shoot.share.kick(new Vector3(4.5f, 1f, 0f));
 			game.Do("wait 0.6");
 			Assert.Contains("Missed!", game.Output);
