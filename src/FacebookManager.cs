@@ -693,7 +693,8 @@ public class FacebookManager : MonoBehaviour
             {
                 EnterNamePopup.SetActive(true);
             }
-            if (tournamentmanager.loadtournament)
+            // Back from a tournament match the bracket is kept, as tournamentmanager.OnEnable keeps it.
+            if (tournamentmanager.loadtournament && !tournamentmanager.camefromtournamentgameover)
             {
 
 				tournamentmanager.instance.loadtournamentData ();

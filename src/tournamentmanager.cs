@@ -2220,13 +2220,14 @@ public class tournamentmanager : MonoBehaviour {
     }
 
     /// <summary>
-    /// Clears the guard before calling loadroom, so the match that the open popup blocked is
-    /// started now.
+    /// Clears the guard and puts back the loadtournament that Endtournament cleared before calling
+    /// loadroom, so the match that the open popup blocked is started now, still in the tournament.
     /// </summary>
     public void Cancel()
     {
         endtournamentpopup.SetActive(false);
         isendgameshowing = false;
+        loadtournament = true;
 
         Debug.LogError("Cancel()");
 
@@ -2242,29 +2243,25 @@ public class tournamentmanager : MonoBehaviour {
 
     /// <summary>
     /// Winner's payout. Five times the stake (BetPrice1) is added to CoinsCurruncy; for example, a
-    /// bet of 200 adds 1000. With no stored bet, the payout is 0 coins.
+    /// bet of 200 adds 1000. With no stored bet, the payout is 0 coins. confirm then clears the
+    /// round flags and returns to the room.
     /// </summary>
     public void tournamentwant()
     {
         tournamentwon.SetActive(false);
-        ads.showVideoAds();
-        isendgameshowing = false;
         int mcoin = PlayerPrefs.GetInt("BetPrice1", 0);
         PlayerPrefs.SetInt("CoinsCurruncy", PlayerPrefs.GetInt("CoinsCurruncy", 0) + (mcoin * 5));
-        tournament.SetActive(false);
-        room.SetActive(true);
+        confirm();
     }
 
     /// <summary>
-    /// Closes the loss popup and returns to the room. No coins change on a loss.
+    /// Closes the loss popup; confirm clears the round flags and returns to the room. No coins
+    /// change on a loss.
     /// </summary>
     public void tournamentLost()
     {
         tournamentLostpopup.SetActive(false);
-        isendgameshowing = false;
-        ads.showVideoAds();
-        tournament.SetActive(false);
-        room.SetActive(true);
+        confirm();
     }
 
 

@@ -313,6 +313,9 @@ public class LobbyTests
 			game.Do("tap tournamentmanager.tournamentwant");
 			Assert.Equal(19900 + 500, game.Int("CoinsCurruncy"));
 			Assert.True(game.Active("room"));
+			game.Do("tap RoomController.startGame Begnier", "tap RoomController.PlaceMyBet 5", "tap RoomController.ContinueBet", "wait 0.5");
+			Assert.True(game.Active("SelectPlayer"));
+			Assert.False(tournamentmanager.semifinal || tournamentmanager.final);
 		}
 	}
 
@@ -337,7 +340,6 @@ public class LobbyTests
 				game.Do("tap tournamentmanager.Cancel");
 				WaitFor(game, () => game.Scene == "ShootAndGoalKeeper", 10);
 				Assert.Equal("ShootAndGoalKeeper", game.Scene);
-				tournamentmanager.loadtournament = true;
 				WaitFor(game, () => game.Scene != "ShootAndGoalKeeper", 300);
 				Assert.Equal("RoomController", game.Scene);
 				Assert.True(tournamentmanager.Computerwin);
@@ -352,20 +354,50 @@ public class LobbyTests
 	}
 
 	[Fact]
-	public void LeavingTheTournamentClearsItsRounds()
+	public void LeavingOrLosingTheTournamentClearsItsRounds()
 	{
 		using (var game = new Game())
 		{
 			GuestInLobby(game);
-			game.Do("tap RoomController.startGame Tournament", "tap RoomController.PlaceMyBet 5", "tap RoomController.ContinueBet", "wait 2");
-			game.Do("tap tournamentmanager.Endtournament", "tap tournamentmanager.confirm", "wait 10");
-			Assert.Equal("RoomController", game.Scene);
-			Assert.True(game.Active("room"));
-			Assert.False(game.Active("tournament"));
-			Assert.False(tournamentmanager.loadtournament || tournamentmanager.semifinal || tournamentmanager.final);
+			foreach (string[] close in new[] { new[] { "tap tournamentmanager.Endtournament", "tap tournamentmanager.confirm" }, new[] { "tap tournamentmanager.tournamentLost" } })
+			{
+				game.Do("tap RoomController.startGame Tournament", "tap RoomController.PlaceMyBet 5", "tap RoomController.ContinueBet", "wait 2");
+				// As back from the final.
+				tournamentmanager.semifinal = tournamentmanager.final = tournamentmanager.camefromtournamentgameover = true;
+				game.Do(close);
+				game.Do("wait 10");
+				Assert.Equal("RoomController", game.Scene);
+				Assert.True(game.Active("room"));
+				Assert.False(game.Active("tournament"));
+				Assert.False(tournamentmanager.loadtournament || tournamentmanager.semifinal || tournamentmanager.final || tournamentmanager.camefromtournamentgameover);
+			}
+			game.Do("tap RoomController.startGame Begnier", "tap RoomController.PlaceMyBet 5", "tap RoomController.ContinueBet", "wait 0.5");
+			Assert.True(game.Active("SelectPlayer"));
 			tournamentmanager.loadtournament = true;
 			game.Do("tap tournamentmanager.tournamentendedlostconnection");
 			Assert.False(tournamentmanager.loadtournament);
+		}
+	}
+
+	[Fact]
+	public void AFacebookPlayersBracketIsKeptBetweenRounds()
+	{
+		using (var server = new Server())
+		{
+			server.Files["pictures.example/me.png"] = Server.Png(50, 50);
+			using (var game = new Game(2, ("WWW_BASE", server.Base), ("FB_USER_NAME", "Ann Lee"), ("FB_USER_PICTURE", "https://pictures.example/me.png")))
+			{
+				game.Do("tap Mydropdown.PlayOnline", "wait 1", "tap FacebookManager.OnFBButtonClick", "wait 1");
+				game.Do("tap RoomController.startGame Tournament", "tap RoomController.PlaceMyBet 5", "tap RoomController.ContinueBet");
+				WaitFor(game, () => game.Active("ExittournamentBtn") && game.Text("Name8") != "", 30);
+				string[] names = Enumerable.Range(1, 8).Select(i => game.Text("Name" + i)).ToArray();
+				Assert.Single(names, "Ann");
+				WaitFor(game, () => game.Scene == "ShootAndGoalKeeper", 30);
+				PlayToWin(game);
+				game.Do("wait 3");
+				Assert.Equal("RoomController", game.Scene);
+				Assert.Equal(names, Enumerable.Range(1, 8).Select(i => game.Text("Name" + i)).ToArray());
+			}
 		}
 	}
 }
