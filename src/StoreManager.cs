@@ -732,8 +732,8 @@ public class StoreManager : MonoBehaviour {
 			}
 			break;
 		case 4:
-			if (PlayerPrefs.GetInt ("CoinsCurruncy", 0) >= 500000) {
-				PlayerPrefs.SetInt ("CoinsCurruncy", PlayerPrefs.GetInt ("CoinsCurruncy") - 500000);
+			if (PlayerPrefs.GetInt ("CoinsCurruncy", 0) >= 150000) {
+				PlayerPrefs.SetInt ("CoinsCurruncy", PlayerPrefs.GetInt ("CoinsCurruncy") - 150000);
 				PlayerPrefs.SetString ("StadiumPurchased" + SelectedStadium.ToString (), "YES");
 				CheckForStadiumPurchase ();
 				sound.coinSoundPlay ();

@@ -48,6 +48,11 @@ public class specielPackManager : MonoBehaviour
 
         // Deals last one day from the stored start.
         _today = _today.AddDays(1);
+        // The saved deal is shown; NextOffer below changes it when the day moves on.
+        deal1.SetActive(PlayerPrefs.GetString("Deal1Active", "YES") == "YES");
+        deal2.SetActive(PlayerPrefs.GetString("Deal2Active") == "YES");
+        deal3.SetActive(PlayerPrefs.GetString("Deal3Active") == "YES");
+        deal4.SetActive(PlayerPrefs.GetString("Deal4Active") == "YES");
         // On the very first launch the deal advances once, so deal 2 shows first.
         if (PlayerPrefs.GetString("FirsttimeLoaded", "YES") == "YES")
         {

@@ -52,6 +52,11 @@ public class ExtrasTests
 			game.Do("tap StoreManager.Stadiumnumber 0", "tap StoreManager.PurchaseStadium");
 			Assert.Equal(4000, game.Int("CoinsCurruncy"));
 			Assert.Equal("YES", game.Str("StadiumPurchased0"));
+			PlayerPrefs.SetInt("CoinsCurruncy", 154000);
+			game.Do("tap StoreManager.Stadiumnumber 4");
+			Assert.Equal("150000", game.Text("PriceText"));
+			game.Do("tap StoreManager.PurchaseStadium");
+			Assert.Equal(4000, game.Int("CoinsCurruncy"));
 			game.Do("tap StoreManager.PurchaseTexts 0");
 			Assert.Equal(3900, game.Int("CoinsCurruncy"));
 			Assert.Equal("YES", game.Str("FirstTextPackPurchased"));
@@ -83,6 +88,8 @@ public class ExtrasTests
 			game.Do("wait 1.1");
 			Assert.Equal("0", game.Text("Days"));
 			Assert.Equal("23", game.Text("Hours"));
+			Host.Start();
+			Assert.True(game.Active("deal2") && !game.Active("deal1") && !game.Active("deal3") && !game.Active("deal4"));
 			SaveTime("", "", DateTime.Now.AddDays(-1).AddMinutes(-1));
 			Host.Start();
 			Assert.Equal("YES", game.Str("Deal3Active"));
