@@ -30,7 +30,7 @@ public static class Host
 		switch (words[0])
 		{
 			case "tap": Tap(words[1], words.Length > 2 ? rest.Substring(words[1].Length).Trim() : null); break;
-			case "type": Engine.Named(words[1]).GetComponent<Text>().text = rest.Substring(words[1].Length).Trim(); break;
+			case "type": Type(Engine.Named(words[1]), rest.Substring(words[1].Length).Trim()); break;
 			case "swipe": Swipe(Number(words[1]), Number(words[2]), Number(words[3]), Number(words[4])); break;
 			case "touch": Touch(Number(words[1]), Number(words[2])); break;
 			case "wait": Engine.Wait(Number(words[1])); break;
@@ -40,13 +40,21 @@ public static class Host
 			case "resume": Engine.Pause(false); break;
 			case "network": Environment.SetEnvironmentVariable("UNITY_OFFLINE", words[1] == "off" ? "1" : null); break;
 			case "quit": Engine.Quit(); return false;
-			default: Console.WriteLine("Commands: tap Class.method [arg], tap object.SetActive true|false, type object text, swipe x1 y1 x2 y2, touch x y, wait seconds, show, prefs [key], pause, resume, network off|on, quit"); return true;
+			default: Console.WriteLine("Commands: tap Class.method [arg], tap object.SetActive true|false, type object text|value, swipe x1 y1 x2 y2, touch x y, wait seconds, show, prefs [key], pause, resume, network off|on, quit"); return true;
 		}
 		Engine.Frame();
 		return true;
 	}
 
 	static float Number(string word) { return float.Parse(word, CultureInfo.InvariantCulture); }
+
+	/// <summary>What a player enters: a slider is moved to the value, an input field gets the text.</summary>
+	static void Type(GameObject target, string text)
+	{
+		Slider slider = target.GetComponents<Slider>().FirstOrDefault();
+		if (slider != null) slider.value = Number(text);
+		else target.GetComponent<Text>().text = text;
+	}
 
 	static void Tap(string target, string arg)
 	{

@@ -26,13 +26,34 @@ public static class Scenes
 
 	static IEnumerable<string> Indexed(string name, int count) { return Enumerable.Range(0, count).Select(i => name + "[" + i + "]"); }
 
+	/// <summary>Places those objects in the parent: they show while it is open.</summary>
+	static void Under(string parent, IEnumerable<string> children)
+	{
+		foreach (string child in children) Engine.Named(child).transform.parent = Engine.Named(parent).transform;
+	}
+
+	/// <summary>A script whose fields (field, object, field, object...) name objects that the scene
+	/// holds under other names: one object each.</summary>
+	static SceneObject Sharing(string name, Type script, params string[] fieldsAndObjects)
+	{
+		return new SceneObject
+		{
+			Name = name, Scripts = new[] { script },
+			Setup = g =>
+			{
+				for (int i = 0; i < fieldsAndObjects.Length; i += 2)
+					script.GetField(fieldsAndObjects[i]).SetValue(g.GetComponent(script), Engine.Named(fieldsAndObjects[i + 1]));
+			}
+		};
+	}
+
 	static List<SceneObject> MainMenu()
 	{
 		var list = new List<SceneObject>
 		{
 			On("MainGameControler", typeof(MainGameControler)),
 			On("Mydropdown", typeof(Mydropdown)),
-			On("StoreManager", typeof(StoreManager)),
+			Sharing("StoreManager", typeof(StoreManager), "store", "Store", "Players", "MYPlayers"),
 			On("InAppPurchaseHandler", typeof(InAppPurchaseHandler)),
 			On("specielPackManager", typeof(specielPackManager)),
 			new SceneObject
@@ -55,8 +76,11 @@ public static class Scenes
 			On("facebookcontroler", typeof(facebookcontroler)),
 			On("checkforreview", typeof(checkforreview)),
 			Off("AutoHidePopup", typeof(selffhide)),
+			// The store's tabs: their views and buttons.
+			new SceneObject { Name = "Store", Active = false, Setup = g => Under("Store", Indexed("AllScroles", Engine.ArrayLength).Concat(Indexed("AllButtons", Engine.ArrayLength))) },
 		};
-		list.AddRange(Hidden("notconnectedtointernet", "NotConnectedToInternet", "Store", "store", "purchasepopup", "NotEnoughCoins",
+		list.AddRange(Indexed("AllScroles", Engine.ArrayLength).Concat(Indexed("AllButtons", Engine.ArrayLength)).Select(n => On(n)));
+		list.AddRange(Hidden("notconnectedtointernet", "NotConnectedToInternet", "purchasepopup", "NotEnoughCoins",
 			"specielPackpanel", "oneTimeOffer", "minigamepanel", "notification", "OnlineCheck", "OfflineCheck"));
 		list.AddRange(Hidden(Numbered("MiniGamepopup", 1, 8).ToArray()));
 		return list;
@@ -82,33 +106,44 @@ public static class Scenes
 			On("RattingHandler", typeof(RattingHandler)),
 			On("multiPlayerData", typeof(multiPlayerData)),
 			On("FacebookManager", typeof(FacebookManager)),
-			On("Facebookhandler", typeof(Facebookhandler)),
+			Sharing("Facebookhandler", typeof(Facebookhandler), "shareforpanel", "sharefortournamentpopup"),
 			On("facebookShareManager", typeof(facebookShareManager)),
-			On("PlayerAcheivementsHandler", typeof(PlayerAcheivementsHandler)),
+			Sharing("PlayerAcheivementsHandler", typeof(PlayerAcheivementsHandler), "LoginToFBpopup", "FBLoginPopup"),
 			On("iconchanger", typeof(iconchanger)),
 			new SceneObject
 			{
 				Name = "MultiPlayerShopManager", Scripts = new[] { typeof(MultiPlayerShopManager) },
-				// The gun entries sit on panels that the shop turns and shows.
+				// The gun entries sit on panels that the shop turns and shows; the gun selection and
+				// the lock overlays are on the gun shop's screen.
 				Setup = g =>
 				{
-					foreach (string list in new[] { "gunSelectionDetail", "gunDetails" })
-						foreach (string entry in Indexed(list, Engine.ArrayLength))
-							Engine.Named(entry).transform.parent = Engine.Named(list + "Panel").transform;
+					Under("gunSelectionDetailPanel", Indexed("gunSelectionDetail", Engine.ArrayLength));
+					Under("gunDetailsPanel", Indexed("gunDetails", Engine.ArrayLength));
+					Under("gunSelectScreen", Indexed("gunsLockedImages", 22).Concat(new[] { "gunSelectionDetailPanel" }));
 				}
 			},
 			On("tournamentdata", typeof(tournamentdata)),
 			On("AdManager", typeof(AdManager)),
 			On("soundManager", typeof(soundManager)),
-			Off("tournament", typeof(tournamentmanager)),
+			new SceneObject
+			{
+				// The bracket is on the tournament panel.
+				Name = "tournament", Scripts = new[] { typeof(tournamentmanager) }, Active = false,
+				Setup = g => Under("tournament", new[] { "user", "Name" }.SelectMany(n => Numbered(n, 1, 8))
+					.Concat(Enumerable.Range(1, 4).SelectMany(i => new[] { "match" + i + "winner", "match" + i + "name" }))
+					.Concat(new[] { "semi1winner", "semi2winner", "semi1name", "semi2name", "finalwinner", "finalwinnername", "MatchProgressText", "ExittournamentBtn" }))
+			},
 			Off("connecting", typeof(connecting)),
+			Off("gunSelectionDetailPanel"),
 		};
+		list.AddRange(Indexed("gunSelectionDetail", Engine.ArrayLength).Concat(Indexed("gunsLockedImages", 22)).Select(n => On(n)));
 		list.AddRange(Hidden("BetPanel", "BetPanel2", "BetPanel3", "NotEnoghCoins", "notConnectedToInternet", "FBLoginPopup",
 			"GameOverDialouge", "sharefortournamentpopup", "DoNotSelectBet", "SelectPlayer", "whitebackground", "drawtxt",
 			"text_simple", "text_MG", "text_gun", "RateUsDialog", "store", "fbloginpanel", "noconnected", "AlreadyLoggedin",
-			"FbConnecting", "EnterNamePopup", "shareforpanel", "xpsharepopup", "LoginToFBpopup", "Facebookpopup",
+			"FbConnecting", "EnterNamePopup", "xpsharepopup", "Facebookpopup",
 			"freegamepopup", "rattingUIPanel", "internetOffButton", "FBSHarePopup", "popupForFreeGameDownload", "iconscroll",
-			"endtournamentpopup", "tournamentwon", "tournamentLostpopup", "gunSelectScreen", "gunUnlockPopup"));
+			"endtournamentpopup", "tournamentwon", "tournamentLostpopup", "gunSelectScreen", "gunUnlockPopup", "shopMenuPanel",
+			"sideMenuScrollBar", "mapWorlds"));
 		list.AddRange(Hidden(Numbered("MiniGamepopup", 1, 5).Concat(Indexed("userWin", 3)).Concat(Indexed("ComputerWin", 3)).ToArray()));
 		return list;
 	}

@@ -291,8 +291,7 @@ public class ExtrasTests
 	{
 		using (var game = new Game())
 		{
-			Engine.Named("slider").GetComponent<Slider>().value = 0.7f;
-			game.Do("tap soundManager.musicValueChanged");
+			game.Do("type slider 0.7", "tap soundManager.musicValueChanged");
 			Assert.Equal(0.7f, PlayerPrefs.GetFloat("volumeMusic", 0f));
 			Host.Start();
 			Assert.Equal(0.7f, Engine.Named("slider").GetComponent<Slider>().value);

@@ -63,12 +63,12 @@ public class MenuTests
 		using (var game = new Game())
 		{
 			game.Do("tap StoreManager.OpenStore");
-			Assert.True(game.Active("store"));
+			Assert.True(game.Active("Store"));
 			Assert.True(game.Active("AllScroles[0]"));
 			Assert.False(game.Active("AllScroles[1]"));
 			int before = game.Output.Length;
 			game.Do("tap StoreManager.CloseStore");
-			Assert.False(game.Active("store"));
+			Assert.False(game.Active("Store"));
 			Assert.Contains("Animation Players[1]: playeranim[0]", game.Output.Substring(before));
 		}
 	}

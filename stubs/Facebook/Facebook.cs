@@ -1,7 +1,8 @@
 // Stand-in for the Facebook SDK (Facebook.Unity, Facebook.MiniJSON). Sign-in is a service not
 // rebuilt: this one logs in the account that FB_USER_NAME ("First Last") and FB_USER_PICTURE (a
 // picture URL) describe, or comes back cancelled when FB_CANCEL=1. Graph calls are answered from
-// that account; shares and invites are answered with a new post id. Nothing leaves the machine.
+// that account; shares and invites are answered with a new post id. Offline (UNITY_OFFLINE, the
+// console's `network off`) each of these answers an error. Nothing leaves the machine.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -59,7 +60,16 @@ namespace Facebook.Unity
 			return string.IsNullOrEmpty(v) ? fallback : v;
 		}
 		static bool Cancel { get { return Environment.GetEnvironmentVariable("FB_CANCEL") == "1"; } }
-		static string UserId { get { return Math.Abs(Setting("FB_USER_NAME", "Facebook User").GetHashCode() % 1000000000).ToString(); } }
+		/// <summary>The same name gives the same id on every start.</summary>
+		static string UserId { get { return Setting("FB_USER_NAME", "Facebook User").Aggregate(17L, (id, c) => (id * 31 + c) % 1000000000).ToString(); } }
+
+		/// <summary>Offline, the service cannot be reached: the call answers an error.</summary>
+		static bool Unreachable<T>(FacebookDelegate<T> callback) where T : IResult
+		{
+			if (!UnityEngine.Application.Offline) return false;
+			Reply(callback, new Result { Error = "network unreachable" });
+			return true;
+		}
 
 		public static void Init(InitDelegate onInitComplete = null, HideUnityDelegate onHideUnity = null, string authResponse = null)
 		{
@@ -70,6 +80,7 @@ namespace Facebook.Unity
 
 		static void LogIn(IEnumerable<string> permissions, FacebookDelegate<ILoginResult> callback)
 		{
+			if (Unreachable(callback)) return;
 			if (Cancel)
 			{
 				Reply(callback, new Result { Cancelled = true, RawResult = "{\"cancelled\":true}" });
@@ -86,6 +97,7 @@ namespace Facebook.Unity
 		public static void API(string query, HttpMethod method, FacebookDelegate<IGraphResult> callback = null, IDictionary<string, string> formData = null)
 		{
 			if (!IsLoggedIn) { Reply(callback, new Result { Error = "not logged in" }); return; }
+			if (Unreachable(callback)) return;
 			string path = query.Split('?')[0];
 			object body;
 			if (path == "me")
@@ -109,6 +121,7 @@ namespace Facebook.Unity
 		static void Share(FacebookDelegate<IShareResult> callback)
 		{
 			if (!IsLoggedIn || Cancel) { Reply(callback, new Result { Cancelled = true, RawResult = "{\"cancelled\":true}" }); return; }
+			if (Unreachable(callback)) return;
 			string id = NewPost();
 			Reply(callback, new Result { PostId = id, RawResult = "{\"postId\":\"" + id + "\"}" });
 		}
@@ -120,6 +133,7 @@ namespace Facebook.Unity
 			public static void AppInvite(Uri appLinkUrl, Uri previewImageUrl = null, FacebookDelegate<IAppInviteResult> callback = null)
 			{
 				if (!IsLoggedIn || Cancel) { Reply(callback, new Result { Cancelled = true }); return; }
+				if (Unreachable(callback)) return;
 				Reply(callback, new Result { RawResult = "{\"didComplete\":true}" });
 			}
 		}
