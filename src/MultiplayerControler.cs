@@ -114,7 +114,7 @@ public class MultiplayerControler : MonoBehaviour
 
     	if(tournamentmanager.loadtournament)
     	{
-    		tournamentmanager.loadtournament = false;
+    		tournamentmanager.ClearRounds();
     	}
     	else
     	{

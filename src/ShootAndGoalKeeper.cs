@@ -502,7 +502,7 @@ public class ShootAndGoalKeeper : MonoBehaviour {
 		// Leaving the app mid-match drops the match and returns to the room without recording a
 		// result.
 		if(pauseStatus){
-			tournamentmanager.loadtournament = false;
+			tournamentmanager.ClearRounds ();
 			RoomController.CameFromGmeOver=false;
 			Application.LoadLevel ("RoomController");
 		}

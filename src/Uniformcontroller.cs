@@ -819,11 +819,11 @@ IEnumerator HideComputerChatpopup(){
 	public void OnQuit(){
 		Time.timeScale = 1f;
 		QuitGamePanel.SetActive (false);
-		// In a tournament, the flag is cleared and the room scene is told the player left the
+		// In a tournament, its rounds are cleared and the room scene is told the player left the
 		// tournament. Outside one, the quit is recorded as a loss to the computer, shown as a
 		// game-over screen.
 		if (tournamentmanager.loadtournament) {
-			tournamentmanager.loadtournament = false;
+			tournamentmanager.ClearRounds ();
 			RoomController.CameFromGmeOver = false;
 			RoomController.PlayerQuitTournament = true;
 		} else {

@@ -102,7 +102,7 @@ public class tournamentmanager : MonoBehaviour {
 
     /// <summary>
     /// The round and result flags are static so they survive the match scene load. They are cleared
-    /// only in confirm.
+    /// only in ClearRounds.
     /// </summary>
     public static bool tournamententerd = false;
     public static bool loadtournament;
@@ -2170,15 +2170,26 @@ public class tournamentmanager : MonoBehaviour {
     }
     
     /// <summary>
-    /// Clears every static round flag so the next tournament starts at round one. Because these
-    /// flags are static, any flag left set would carry into the next tournament and send
-    /// waitanddecide down the wrong branch.
+    /// Leaves the tournament: hides it, shows one video ad and returns to the room, with the
+    /// rounds cleared.
     /// </summary>
     public void confirm()
     {
 
         endtournamentpopup.SetActive(false);
         ads.showVideoAds();
+        ClearRounds();
+        tournament.SetActive(false);
+        room.SetActive(true);
+    }
+
+    /// <summary>
+    /// Clears every static round flag so the next tournament starts at round one. Because these
+    /// flags are static, any flag left set would carry into the next tournament and send
+    /// waitanddecide down the wrong branch. A match quit or paused in a tournament clears them too.
+    /// </summary>
+    public static void ClearRounds()
+    {
         tournamententerd = false;
         loadtournament = false;
         semifinal = false;
@@ -2215,8 +2226,6 @@ public class tournamentmanager : MonoBehaviour {
 
 
         isendgameshowing = false;
-        tournament.SetActive(false);
-        room.SetActive(true);
     }
 
     /// <summary>

@@ -380,6 +380,30 @@ public class LobbyTests
 	}
 
 	[Fact]
+	public void AMatchQuitOrPausedInTheTournamentLeavesItSoANewEntryStartsAtRoundOne()
+	{
+		using (var game = new Game(3))
+		{
+			GuestInLobby(game);
+			string[] names = { "match1name", "match2name", "match3name", "match4name", "semi1name", "semi2name" };
+			foreach (string[] leave in new[] { new[] { "tap uniformcontroller.QuitGame", "tap uniformcontroller.OnQuit" }, new[] { "pause", "resume" }, null })
+			{
+				game.Do("tap RoomController.startGame Tournament", "tap RoomController.PlaceMyBet 5", "tap RoomController.ContinueBet", "wait 2");
+				Assert.All(names, n => Assert.Equal("", game.Text(n)));
+				if (leave == null) break;
+				WaitFor(game, () => game.Scene == "ShootAndGoalKeeper", 30);
+				PlayToWin(game);
+				WaitFor(game, () => game.Scene == "ShootAndGoalKeeper", 30);
+				Assert.True(tournamentmanager.semifinal);
+				game.Do(leave);
+				game.Do("wait 2");
+				Assert.True(game.Active("room"));
+			}
+			Assert.Equal(19700, game.Int("CoinsCurruncy"));
+		}
+	}
+
+	[Fact]
 	public void AFacebookPlayersBracketIsKeptBetweenRounds()
 	{
 		using (var server = new Server())
