@@ -1575,7 +1575,7 @@ public Animation ProfilePic;
 			DidUserWin=false;
 			DidComputerWin=false;
 			Rematch=false;
-			tournamentmanager.loadtournament=false;
+			tournamentmanager.ClearRounds();
 			GameOverDialouge.SetActive(false);
 			tournament.SetActive(false);
 		}

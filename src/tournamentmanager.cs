@@ -2186,7 +2186,8 @@ public class tournamentmanager : MonoBehaviour {
     /// <summary>
     /// Clears every static round flag so the next tournament starts at round one. Because these
     /// flags are static, any flag left set would carry into the next tournament and send
-    /// waitanddecide down the wrong branch. A match quit or paused in a tournament clears them too.
+    /// waitanddecide down the wrong branch. A match quit or paused in a tournament, and a pause in
+    /// the lobby, clear them too.
     /// </summary>
     public static void ClearRounds()
     {

@@ -386,20 +386,21 @@ public class LobbyTests
 		{
 			GuestInLobby(game);
 			string[] names = { "match1name", "match2name", "match3name", "match4name", "semi1name", "semi2name" };
-			foreach (string[] leave in new[] { new[] { "tap uniformcontroller.QuitGame", "tap uniformcontroller.OnQuit" }, new[] { "pause", "resume" }, null })
+			foreach (var (inMatch, leave) in new[] { (true, new[] { "tap uniformcontroller.QuitGame", "tap uniformcontroller.OnQuit" }), (true, new[] { "pause", "resume" }), (false, new[] { "pause", "resume" }), (false, null) })
 			{
 				game.Do("tap RoomController.startGame Tournament", "tap RoomController.PlaceMyBet 5", "tap RoomController.ContinueBet", "wait 2");
 				Assert.All(names, n => Assert.Equal("", game.Text(n)));
 				if (leave == null) break;
 				WaitFor(game, () => game.Scene == "ShootAndGoalKeeper", 30);
 				PlayToWin(game);
-				WaitFor(game, () => game.Scene == "ShootAndGoalKeeper", 30);
-				Assert.True(tournamentmanager.semifinal);
+				if (inMatch)
+					WaitFor(game, () => game.Scene == "ShootAndGoalKeeper", 30);
+				Assert.True(inMatch ? tournamentmanager.semifinal : game.Scene == "RoomController");
 				game.Do(leave);
 				game.Do("wait 2");
-				Assert.True(game.Active("room"));
+				Assert.True(inMatch ? game.Active("room") : !game.Active("tournament"));
 			}
-			Assert.Equal(19700, game.Int("CoinsCurruncy"));
+			Assert.Equal(19600, game.Int("CoinsCurruncy"));
 		}
 	}
 
