@@ -114,11 +114,13 @@ public static class Scenes
 			{
 				Name = "MultiPlayerShopManager", Scripts = new[] { typeof(MultiPlayerShopManager) },
 				// The gun entries sit on panels that the shop turns and shows; the gun selection and
-				// the lock overlays are on the gun shop's screen.
+				// the lock overlays are on the gun shop's screen. The 20 gun details end with the
+				// all-guns pack.
 				Setup = g =>
 				{
 					Under("gunSelectionDetailPanel", Indexed("gunSelectionDetail", Engine.ArrayLength));
-					Under("gunDetailsPanel", Indexed("gunDetails", Engine.ArrayLength));
+					g.GetComponent<MultiPlayerShopManager>().gunDetails = Indexed("gunDetails", 20).Select(Engine.Named).ToArray();
+					Under("gunDetailsPanel", Indexed("gunDetails", 20));
 					Under("gunSelectScreen", Indexed("gunsLockedImages", 22).Concat(new[] { "gunSelectionDetailPanel" }));
 				}
 			},

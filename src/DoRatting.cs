@@ -101,15 +101,20 @@ public class DoRatting : MonoBehaviour {
 	{
 		ratingDictionary = manipulateXMLString (www.text);
 
-		// Throws KeyNotFoundException if the first reply has no entry under GameSbrData.SBR, and
-		// then neither the second request nor the defaults run.
+		// A first reply with no entry under GameSbrData.SBR falls to the defaults, as a failed
+		// second request does.
+		if(!ratingDictionary.ContainsKey(GameSbrData.SBR))
+		{
+			StartCoroutine(SetDefaultAds());
+			yield break;
+		}
 		string url = ratingDictionary [GameSbrData.SBR];
 
 		WWW wwwFinal = new WWW(url);
 		yield return wwwFinal;
 
-		// A failed second request writes nothing, not even the defaults, so earlier saved values
-		// stay in place.
+		// A failed second request writes the defaults, which SetDefaultAds skips once an earlier
+		// run has saved downloaded values.
 		if (string.IsNullOrEmpty(wwwFinal.error))
 		{
 			ratingDictionary2 = manipulateXMLString (wwwFinal.text);
@@ -190,13 +195,17 @@ public class DoRatting : MonoBehaviour {
 
 			GameSbrData.SelectAdsFromCombo ();
 		}
+		else
+		{
+			StartCoroutine(SetDefaultAds());
+		}
 	}
 
 	/// <summary>
 	/// Each network's value is its slot 1 to 5. Example: CB=2, AL=1 puts AL in adOneID and CB in
-	/// adTwoID. A value of 0 leaves the network out of every slot. If two networks share a number,
-	/// only the first in CB, AL, UV, LB, LBV order gets that slot. Any value outside 0 to 5 is
-	/// skipped entirely.
+	/// adTwoID. A value of 0 leaves the network out of every slot and turns it off, whichever
+	/// networks share it. If two networks share a slot number, only the first in CB, AL, UV, LB,
+	/// LBV order gets that slot. Any value outside 0 to 5 is skipped entirely.
 	/// </summary>
 	bool getAdsInformation(Dictionary<string,string> dictionary)
 	{
@@ -208,8 +217,13 @@ public class DoRatting : MonoBehaviour {
 		int lbv = int.Parse(dictionary["LBV"]);
 
 
-		// Runs 0 to 5 so that slot 0 still reaches setAdsOrder and records an Enabled value of 0.
-		for(int x=0; x<6; x++)
+		// Every network given 0 records an Enabled value of 0; slots 1 to 5 go in order below.
+		foreach(string ad in new string[]{"CB", "AL", "UV", "LB", "LBV"})
+		{
+			if(int.Parse(dictionary[ad]) == 0)
+				setAdsOrder(0, ad);
+		}
+		for(int x=1; x<6; x++)
 		{
 			if(cb == x)
 			{
@@ -327,8 +341,8 @@ public class DoRatting : MonoBehaviour {
 					int index = temp.IndexOf("</");
 					string work = temp;
 					// An empty value sitting right before the closing dict tag has index 0 and is
-					// dropped, which shifts the key/value pairing.
-					if(index>0)
+					// kept as an empty value, so keys and values stay paired.
+					if(index>=0)
 					{
 						work = work.Substring(0,index);
 						work = work.Trim();
@@ -349,7 +363,7 @@ public class DoRatting : MonoBehaviour {
 				{
 					int index = temp.IndexOf("</");
 					string work = temp;
-					if(index>0)
+					if(index>=0)
 					{
 						work = work.Substring(0,index);
 						work = work.Trim();

@@ -108,6 +108,8 @@ public class DownloadAndManipulate : MonoBehaviour
 
         // Each number from 1 to 16 maps to one URL and one key prefix. A new category needs a case
         // here, a branch below, and a flag key and entry count in GameData.
+        try
+        {
         for (no = 1; no <= 16; no++)
         {
             switch (no)
@@ -539,8 +541,6 @@ public class DownloadAndManipulate : MonoBehaviour
                         Debug.LogError(genretion + i + " = " + PlayerPrefs.GetString(genretion + i.ToString()));
                     }
                     PlayerPrefs.SetString(GameData.IsSportsGirlsDownloaded, "YES");
-                    // This is the only place the indicator is hidden after downloads, and it
-                    // happens only when the last list is stored successfully.
                     downloading.SetActive(false);
                 }
                 else
@@ -548,6 +548,13 @@ public class DownloadAndManipulate : MonoBehaviour
                     Debug.LogError(wwwFinal.error);
                 }
             }
+        }
+        }
+        finally
+        {
+            // However the pass ends (the last list already stored or failed, or a list that
+            // throws), the indicator is hidden.
+            downloading.SetActive(false);
         }
         
     }
@@ -588,8 +595,8 @@ public class DownloadAndManipulate : MonoBehaviour
                 {
                     int endIndex = s.IndexOf("</");
                     string m_value = s;
-                    // An endIndex of 0 means an empty value, and nothing is added for it.
-                    if (endIndex > 0)
+                    // An endIndex of 0 means an empty value, which is added as one.
+                    if (endIndex >= 0)
                     {
                         m_value = m_value.Substring(0, endIndex);
                         m_value = m_value.Trim();

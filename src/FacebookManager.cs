@@ -354,7 +354,11 @@ public class FacebookManager : MonoBehaviour
     void FireOnFacebookLogoutEvent()
     {
         Log("NativUnity(FireOnFacebookLogoutEvent) : OnFacebookLogout Fired");
-        FB.LogOut();
+
+        if (FacebookManager.onFacebookLogout != null)
+        {
+            FacebookManager.onFacebookLogout();
+        }
     }
 
     void Log(string message)

@@ -210,9 +210,9 @@ public class Facebookhandler  : MonoBehaviour
 				sharefortournament= false;
 				shareforpanel.SetActive (false);
 				}
-			else if (!XpShare){
-				// GetInt yields 0 for a missing key, so the first reward stores 2000; a balance of
-				// 500 becomes 2500.
+			else {
+				// A plain or XP share pays 2000, as the branch below does. GetInt yields 0 for a
+				// missing key, so the first reward stores 2000; a balance of 500 becomes 2500.
 				PlayerPrefs.SetInt ("CoinsCurruncy", PlayerPrefs.GetInt ("CoinsCurruncy") + 2000);
 			}
 		

@@ -233,14 +233,14 @@ public class MainGameControler : MonoBehaviour
 
     private void LoadLevel()
     {
-        IsLoadingLevel = false;
+        IsLoadingLevel = true;
         Application.LoadLevel("Shoot");
 
     }
 
     private void LoadMultiplayer()
     {
-        IsLoadingLevel = false;
+        IsLoadingLevel = true;
         // Application.LoadLevel switches scene at the end of the frame, so the ad call after it
         // still runs.
         Application.LoadLevel("RoomController");

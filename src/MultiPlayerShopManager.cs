@@ -543,7 +543,9 @@ public class MultiPlayerShopManager : MonoBehaviour {
 		else
 		{
 			gunDetails[number-1].transform.GetChild(0).gameObject.SetActive(true);
-			gunDetails[gunDetails.Length-1].SetActive(false);
+			// The last entry, the all-guns pack, stays shown when it is the one opened.
+			if(number < gunDetails.Length)
+				gunDetails[gunDetails.Length-1].SetActive(false);
 		}
 	}
 

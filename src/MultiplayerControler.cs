@@ -89,11 +89,13 @@ public class MultiplayerControler : MonoBehaviour
 
     /// <summary>
     /// Reschedules itself every 2 s until the game is over. Each round replaces the pending ping.
+    /// The wait runs on real time, so pings go on while an outage holds timeScale at 0 and a ping
+    /// that comes back resumes the game.
     /// </summary>
     IEnumerator InternetCheck()
     {
 
-        yield return new WaitForSeconds(2);
+        yield return new WaitForSecondsRealtime(2);
         if (!IsnotGameover)
         {
             ping = new Ping(pingAddress);

@@ -28,19 +28,19 @@ public class RateUsHanddler : MonoBehaviour
 
 
         // Only one prompt per game over, in priority order: social, free game, rating, otherwise
-        // an ad. Matches use ==, so a target that is unset (0) never fires, because each count is
-        // at least 1 here.
-        if (PlayerPrefs.GetInt("gameoverFBcount", 0) == PlayerPrefs.GetInt("fbcounter"))
+        // an ad. A count fires once it reaches its target, so a prompt held back by an earlier one
+        // comes at the next game over; a target that is unset (0) never fires.
+        if (PlayerPrefs.GetInt("fbcounter") > 0 && PlayerPrefs.GetInt("gameoverFBcount", 0) >= PlayerPrefs.GetInt("fbcounter"))
         {
             Facebookpopup.SetActive(true);
             PlayerPrefs.SetInt("gameoverFBcount", 0);
         }
-        else if (PlayerPrefs.GetInt("gameoverFGpopup", 0) == PlayerPrefs.GetInt("Freepoupcounter"))
+        else if (PlayerPrefs.GetInt("Freepoupcounter") > 0 && PlayerPrefs.GetInt("gameoverFGpopup", 0) >= PlayerPrefs.GetInt("Freepoupcounter"))
         {
             freegamepopup.SetActive(true);
             PlayerPrefs.SetInt("gameoverFGpopup", 0);
         }
-        else if (PlayerPrefs.GetInt("gameovercount", 0) == PlayerPrefs.GetInt("rateCounter"))
+        else if (PlayerPrefs.GetInt("rateCounter") > 0 && PlayerPrefs.GetInt("gameovercount", 0) >= PlayerPrefs.GetInt("rateCounter"))
         {
             
             ControllRating();

@@ -508,6 +508,7 @@ public Animation ProfilePic;
 			// The saved stake is reset so that a bet from an earlier visit does not carry into the
 			// newly opened panel.
 			PlayerPrefs.SetInt("BetPrice1",0);
+			BetPrice=0;
 
 			if(str=="Begnier")
 			{
@@ -1500,7 +1501,13 @@ public Animation ProfilePic;
 	{
 
 		// A rematch reuses the opponent stored in multiPlayerData and the current stake, and runs
-		// the same coin animation that ends in LoadRoom.
+		// the same coin animation that ends in LoadRoom. Like ContinueBet, it needs more coins than
+		// the stake.
+		if(PlayerPrefs.GetInt("CoinsCurruncy")<=BetPrice)
+		{
+			NotEnoghCoins.SetActive(true);
+			yield break;
+		}
 		Rematch=true;
 		GameOverDialouge.SetActive(false);
 		scroll.gameObject.SetActive(false);

@@ -339,9 +339,9 @@ public class ShootAndGoalKeeper : MonoBehaviour {
 		}
 		if (PlayerShootno==4 &&ComputerShootno==4) {
 			if (ComputerGoal > PlayerGoal) {
-				// After four shots each this check is always true when the computer leads, so
-				// Computerdecision is never called there.
-				if (ComputerGoal >= PlayerGoal + 1) {
+				// After four shots each, a lead of one goal gets the help decision; a larger lead
+				// does not.
+				if (ComputerGoal > PlayerGoal + 1) {
 				} else {
 					Computerdecision ();
 				}

@@ -38,7 +38,7 @@ public class uniformcontroller : MonoBehaviour {
 		// Chosen once per scene load and kept in a static, so ChangeOpponentUniforms shows the
 		// same kit every time it is called during the match. Random.Range with int arguments
 		// excludes the upper bound.
-		OpponentUniformno = Random.Range(0,uniforms.Length - 1);
+		OpponentUniformno = Random.Range(0,uniforms.Length);
 		computerhasmadechat = false;
 		computerWinloschat = false;
 		CheckTextPurchased ();
@@ -289,8 +289,7 @@ IEnumerator HideComputerChatpopup(){
 	/// <summary>
 	/// Reply to a player phrase, matched by exact string. The switch labels must equal the button
 	/// texts character for character, or the phrase gets no reply. Unknown phrases and cases with
-	/// an empty body only reach the SetActive call below, which shows whatever text the popup last
-	/// held.
+	/// an empty body leave the cleared text empty, and no popup is shown for them.
 	/// </summary>
 	IEnumerator ComputerRep(string txt){
 		// The three-second delay sets the reply apart from the player's own bubble, which ShowText
@@ -300,6 +299,7 @@ IEnumerator HideComputerChatpopup(){
 		// 5.
 		int choice = Random.Range (0,5);
 		if (choice == 1 || choice == 2) {
+			ComputerChatpopup.transform.GetChild (0).GetComponent<Text> ().text = string.Empty;
 			switch (txt) {
 			case "Good luck":
 				ComputerChatpopup.transform.GetChild (0).GetComponent<Text> ().text = SharedPreferences.RepText [1];
@@ -795,9 +795,11 @@ IEnumerator HideComputerChatpopup(){
 				}
 				break;
 			}
-			// Shown for every reply roll, including cases that set no new text. The popup is not
-			// hidden here; HideComputerChatpopup or a later call does that.
-			ComputerChatpopup.SetActive (true);
+			// Shown only when a reply was set, and hidden a second later, as computerchat's message is.
+			if (ComputerChatpopup.transform.GetChild (0).GetComponent<Text> ().text != string.Empty) {
+				ComputerChatpopup.SetActive (true);
+				StartCoroutine (HideComputerChatpopup ());
+			}
 		}
 
 

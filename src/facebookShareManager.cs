@@ -54,11 +54,11 @@ public class facebookShareManager : MonoBehaviour
 			PlayerPrefs.SetInt ("Seconds_FB", System.DateTime.Now.Second);
 		}
 		_today = new System.DateTime (PlayerPrefs.GetInt ("Years_FB"), PlayerPrefs.GetInt ("Months_FB"), PlayerPrefs.GetInt ("Days_FB"), PlayerPrefs.GetInt ("Hours_FB"), PlayerPrefs.GetInt ("Minutes_FB"), PlayerPrefs.GetInt ("Seconds_FB"), 0);
-		// Adds fbsharehintdays, defaulting to 1, to the stored moment; a positive total means that
-		// deadline has not yet passed.
+		// Adds fbsharehintdays, defaulting to 1, to the stored moment; once that deadline has passed
+		// (the total is no longer positive), the counters are cleared and now is stored.
 		_today = _today.AddDays (PlayerPrefs.GetInt ("fbsharehintdays", 1));
 		var totalTime = (_today - System.DateTime.Now).TotalSeconds;
-		if (totalTime > 0) {
+		if (totalTime <= 0) {
 			PlayerPrefs.SetInt ("FBHintPopupShowed", 0);
 			PlayerPrefs.SetInt ("FBHealthPopupShowed", 0);
 			// Build index 0 and the MultiPlayer scene never get the reward buttons shown here.
@@ -78,9 +78,9 @@ public class facebookShareManager : MonoBehaviour
 	{
 		internetPanelButon.SetActive (false);
 
-		// Takes effect once the game count is at most fbcounter (default 3); the count is then
+		// Takes effect once the game count reaches fbcounter (default 3); the count is then
 		// cleared and the limit doubles, 3 then 6 then 12.
-		if (PlayerPrefs.GetInt("fbcounter",3) >= PlayerPrefs.GetInt("GameEnds_FB",0)) {
+		if (PlayerPrefs.GetInt("GameEnds_FB",0) >= PlayerPrefs.GetInt("fbcounter",3)) {
 			PlayerPrefs.SetInt ("GameEnds_FB", 0);
 			PlayerPrefs.SetInt ("fbcounter", PlayerPrefs.GetInt ("fbcounter", 3) * 2);
 			if (PlayerPrefs.GetString ("fbnormalmsg", "YES") == "YES") {

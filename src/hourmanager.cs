@@ -126,7 +126,7 @@ public class hourmanager : MonoBehaviour
 		minigamepanel.SetActive (true);
 	}
 	/// <summary>
-	/// Saves only year to hour; the stored minutes and seconds stay as before.
+	/// Saves now, down to the second, as the countdown's start.
 	/// </summary>
 	void OnApplicationQuit()
 	{
@@ -134,6 +134,8 @@ public class hourmanager : MonoBehaviour
 		PlayerPrefs.SetInt ("Spinner-Months",(System.DateTime.Now.Month));
 		PlayerPrefs.SetInt ("Spinner-Days",(System.DateTime.Now.Day));
 		PlayerPrefs.SetInt ("Spinner-Hours",(System.DateTime.Now.Hour));
+		PlayerPrefs.SetInt ("Spinner-Minutes",(System.DateTime.Now.Minute));
+		PlayerPrefs.SetInt ("Spinner-Seconds",(System.DateTime.Now.Second));
 		PlayerPrefs.SetString ("firstTimeInSpinnerForThisGamePlay", "false");
 	}
 	void OnApplicationPause(bool pauseStatus) 
@@ -144,6 +146,8 @@ public class hourmanager : MonoBehaviour
 			PlayerPrefs.SetInt ("Spinner-Months",(System.DateTime.Now.Month));
 			PlayerPrefs.SetInt ("Spinner-Days",(System.DateTime.Now.Day));
 			PlayerPrefs.SetInt ("Spinner-Hours",(System.DateTime.Now.Hour));
+			PlayerPrefs.SetInt ("Spinner-Minutes",(System.DateTime.Now.Minute));
+			PlayerPrefs.SetInt ("Spinner-Seconds",(System.DateTime.Now.Second));
 		}
 	}
 	// Update is called once per frame

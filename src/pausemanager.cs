@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// While ispaused is set, Update forces timeScale to 0 every frame; resuming does not restore the
-/// time scale.
+/// While ispaused is set, Update forces timeScale to 0 every frame; resuming restores it to 1.
 /// </summary>
 public class pausemanager : MonoBehaviour
 {
@@ -29,6 +28,7 @@ public class pausemanager : MonoBehaviour
 	public void OnResume()
 	{
 		ispaused = false;
+		Time.timeScale = 1;
 	}
 
 	public void OnPause()

@@ -917,8 +917,8 @@ public class tournamentmanager : MonoBehaviour {
     //-muslim boy--//
     IEnumerator pickmuslimboy()
     {
-        string genretion = "SportsGirls";
-        int myno = Random.Range(1, GameData.Sportsgirlsmaxlenght);
+        string genretion = "MuslimBoys";
+        int myno = Random.Range(1, GameData.Muslimboymaxlenght);
         WWW www = new WWW(PlayerPrefs.GetString(genretion + myno.ToString()));
         yield return www;
         Sprite Computersprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f), 100);
@@ -2005,6 +2005,8 @@ public class tournamentmanager : MonoBehaviour {
     public void loadroom()
     {
         ////******Multi player game setting**************///////
+        // Kept so that Cancel starts only a match that the open quit popup blocked.
+        loadblocked = isendgameshowing;
 
         Debug.LogError("loadroom = " + playerno);
         // The opponent is always the other side of the player's current pairing. In the final,
@@ -2155,6 +2157,7 @@ public class tournamentmanager : MonoBehaviour {
     /// Static, so the quit popup state survives between instances of this component.
     /// </summary>
     static bool isendgameshowing = false;
+    static bool loadblocked = false;
 
     /// <summary>
     /// Opens the quit confirmation. Clearing loadtournament means a later OnEnable does not start a
@@ -2227,11 +2230,13 @@ public class tournamentmanager : MonoBehaviour {
 
 
         isendgameshowing = false;
+        loadblocked = false;
     }
 
     /// <summary>
-    /// Clears the guard and puts back the loadtournament that Endtournament cleared before calling
-    /// loadroom, so the match that the open popup blocked is started now, still in the tournament.
+    /// Clears the guard and puts back the loadtournament that Endtournament cleared. A match that
+    /// the open popup blocked is started now, still in the tournament; a draw or a playgame wait
+    /// still pending loads its match when it ends.
     /// </summary>
     public void Cancel()
     {
@@ -2241,7 +2246,8 @@ public class tournamentmanager : MonoBehaviour {
 
         Debug.LogError("Cancel()");
 
-        loadroom();
+        if (loadblocked)
+            loadroom();
     }
 
     //if lost the connection end the current tournament

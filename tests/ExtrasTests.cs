@@ -122,6 +122,13 @@ public class ExtrasTests
 			Assert.True(game.Active("MYPlayers"));
 			game.Do("wait 2");
 			Assert.Equal("59", game.Text("MiniGameMinutesLeft"));
+			// Paused ten minutes into the hour: the stored start is the moment of the pause.
+			SaveTime("Spinner-", "", DateTime.Now.AddMinutes(-10));
+			Host.Start();
+			game.Do("wait 2", "pause");
+			Host.Start();
+			game.Do("wait 2");
+			Assert.Equal("59", game.Text("MiniGameMinutesLeft"));
 			game.Do("tap hourmanager.OpenMiniGame");
 			Assert.False(game.Active("minigamepanel"));
 			SaveTime("Spinner-", "", DateTime.Now.AddMinutes(-61));
@@ -142,15 +149,26 @@ public class ExtrasTests
 		{
 			game.Do("tap Mydropdown.PlayOnline", "wait 1");
 			Assert.Equal(1, game.Int("GameEnds_FB"));
+			Assert.False(game.Active("FBSHareHintButton"));
+			// Three game ends come before the first prompt, and the limit then doubles.
+			game.Do("tap facebookShareManager.checkForFBSHarePopup");
+			Assert.False(game.Active("FBSHarePopup"));
+			// The hint days have passed: the buttons show and the stored moment is now again.
+			SaveTime("", "_FB", DateTime.Now.AddDays(-1).AddMinutes(-1));
+			Engine.LoadLevel("RoomController");
+			game.Do("wait 1");
 			Assert.True(game.Active("FBSHareHintButton"));
+			Engine.LoadLevel("RoomController");
+			game.Do("wait 1");
+			Assert.False(game.Active("FBSHareHintButton"));
 			game.Do("tap facebookShareManager.checkForFBSHarePopup");
 			Assert.True(game.Active("FBSHarePopup") && game.Active("simpleText") && !game.Active("hintText"));
 			Assert.Equal(6, game.Int("fbcounter"));
 			Assert.Equal(0, game.Int("GameEnds_FB"));
-			PlayerPrefs.SetInt("GameEnds_FB", 7);
+			PlayerPrefs.SetInt("GameEnds_FB", 5);
 			game.Do("tap FBSHarePopup.SetActive false", "tap facebookShareManager.checkForFBSHarePopup");
 			Assert.False(game.Active("FBSHarePopup"));
-			PlayerPrefs.SetInt("GameEnds_FB", 1);
+			PlayerPrefs.SetInt("GameEnds_FB", 6);
 			PlayerPrefs.SetString("fbnormalmsg", "NO");
 			PlayerPrefs.SetInt("FBHintPopupShowed", 1);
 			game.Do("tap facebookShareManager.checkForFBSHarePopup");
@@ -190,6 +208,12 @@ public class ExtrasTests
 			}
 			Assert.InRange(answers, 3, 15);
 			game.Do("wait 2.5");
+			Assert.False(game.Active("ComputerChatpopup"));
+			// Once the computer's own message is over, a reply still goes a second after it shows.
+			for (int i = 0; i < 20 && !game.Active("ComputerChatpopup"); i++)
+				game.Do("tap uniformcontroller.ShowText Good luck", "wait 3.1");
+			Assert.True(game.Active("ComputerChatpopup"));
+			game.Do("wait 1");
 			Assert.False(game.Active("ComputerChatpopup"));
 			game.Do("type chatbutton Nice Gun", "tap chattext.Changetext chatbutton");
 			Assert.Equal("Nice Gun", Engine.Named("chatpopup").transform.GetChild(0).GetComponent<Text>().text);
@@ -234,7 +258,7 @@ public class ExtrasTests
 			Engine.LoadLevel("ShootAndGoalKeeper");
 			game.Do("wait 3", "tap pausemanager.OnPause", "wait 0.1");
 			Assert.Equal(0f, Time.timeScale);
-			game.Do("tap pausemanager.OnResume", "tap uniformcontroller.OnResume");
+			game.Do("tap pausemanager.OnResume");
 			Assert.Equal(1f, Time.timeScale);
 			int played = game.Int("TotalgamesPlayed");
 			game.Do("pause", "wait 0.1");
@@ -256,6 +280,15 @@ public class ExtrasTests
 			WaitFor(game, () => game.Active("lostconnection"), 4);
 			Assert.True(game.Active("lostconnection"));
 			Assert.Equal(0f, Time.timeScale);
+			// The network comes back within the ten seconds: the match goes on.
+			game.Do("network on");
+			WaitFor(game, () => !game.Active("lostconnection"), 4);
+			Assert.False(game.Active("lostconnection"));
+			Assert.Equal(1f, Time.timeScale);
+			game.Do("wait 12");
+			Assert.Equal("ShootAndGoalKeeper", game.Scene);
+			game.Do("network off");
+			WaitFor(game, () => game.Active("lostconnection"), 4);
 			float lost = Time.unscaledTime;
 			WaitFor(game, () => game.Scene != "ShootAndGoalKeeper", 15);
 			Assert.Equal("MainMenu", game.Scene);
@@ -280,6 +313,8 @@ public class ExtrasTests
 			game.Do("tap MultiPlayerShopManager.showGunSelectionDetail 3", "tap MultiPlayerShopManager.showLockedImages", "tap MultiPlayerShopManager.startGame");
 			Assert.Equal("true", game.Str("GunSelectFour"));
 			Assert.Equal("false", game.Str("GunSelectOne"));
+			game.Do("tap MultiPlayerShopManager.showGunDetail 19");
+			Assert.True(game.Active("gunDetails[19]"));
 			game.Do("tap MultiPlayerShopManager.tryDemoScene 9", "wait 0.1");
 			Assert.Equal("true", game.Str("GunSelectNine"));
 			Assert.Equal("RoomController", game.Scene);

@@ -223,6 +223,15 @@ public class LobbyTests
 		}
 		using (var game = new Game())
 		{
+			BackFromMatch(game, false, true, 100);
+			PlayerPrefs.SetInt("CoinsCurruncy", 100);
+			game.Do("tap RoomController.UserAccept", "wait 5");
+			Assert.True(game.Active("NotEnoghCoins"));
+			Assert.Equal("RoomController", game.Scene);
+			Assert.Equal(100, game.Int("CoinsCurruncy"));
+		}
+		using (var game = new Game())
+		{
 			BackFromMatch(game, true, false, 100);
 			game.Do("tap RoomController.hidegameoverpanel", "tap RoomController.GotoMainMenu", "wait 0.5");
 			Assert.Equal("MainMenu", game.Scene);
@@ -235,6 +244,8 @@ public class LobbyTests
 	[InlineData(9, 2, 9, "freegamepopup")]
 	[InlineData(9, 9, 2, "rattingUIPanel")]
 	[InlineData(9, 9, 9, "Ad: interstitial")]
+	// The free game, due with the Facebook prompt, comes at the next check.
+	[InlineData(2, 1, 9, "freegamepopup")]
 	public void GameOverPromptsComeInTheirOrderByTheirCounters(int fbcounter, int freeGame, int rateCounter, string shown)
 	{
 		using (var game = new Game())
@@ -330,6 +341,9 @@ public class LobbyTests
 				game.Do("wait 1");
 				GuestInLobby(game);
 				game.Do("tap RoomController.startGame Tournament", "tap RoomController.PlaceMyBet 5", "tap RoomController.ContinueBet");
+				// Cancelled while the photos download: the match waits for the draw.
+				game.Do("tap tournamentmanager.Endtournament", "tap tournamentmanager.Cancel");
+				Assert.Equal("RoomController", game.Scene);
 				WaitFor(game, () => game.Active("ExittournamentBtn") && game.Text("Name8") != "", 30);
 				string[] names = Enumerable.Range(1, 8).Select(i => game.Text("Name" + i)).ToArray();
 				Assert.All(names, n => Assert.NotEqual("", n));

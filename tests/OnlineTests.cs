@@ -15,8 +15,9 @@ public class OnlineTests
 		"mulplalive", "fbsharepage", "fbnormalmsg", "custom_popup_url",
 	};
 
-	/// <summary>A settings plist: every key the game reads, AL first and CB second in the ad order.</summary>
-	static string Settings()
+	/// <summary>A settings plist: every key the game reads, AL first and CB second in the ad order
+	/// (LB third unless lb says otherwise).</summary>
+	static string Settings(string lb = "3")
 	{
 		var entries = settingKeys.ToDictionary(k => k, k => k.ToLower() + "-value");
 		entries["fbsharepage"] = "https://social.example/page";
@@ -30,7 +31,7 @@ public class OnlineTests
 		entries["CB"] = "2";
 		entries["AL"] = "1";
 		entries["UV"] = "0";
-		entries["LB"] = "3";
+		entries["LB"] = lb;
 		// The last value as an integer, as the parser also reads them.
 		return Server.Plist(entries).Replace("</dict>", "\t<key>LBV</key>\n\t<integer>4</integer>\n</dict>");
 	}
@@ -54,6 +55,13 @@ public class OnlineTests
 				Assert.Equal(4, game.Int("VideoAdCounter"));
 				Assert.True(GameSbrData.ApplovinIntialized && !GameSbrData.UAIntialized);
 				Assert.Equal(0, game.Int("didSBRFail"));
+				// The next start's settings turn LB off beside UV, and end on an empty value.
+				server.Text("files.example/sbr/settings.plist", Settings("0").Replace("</dict>", "\t<key>notes</key>\n\t<string></string>\n</dict>"));
+				DoRatting.canRunSBR = true;
+				Host.Start();
+				game.Do("wait 1");
+				Assert.Equal(0, game.Int("LBEnabled"));
+				Assert.Equal(0, game.Int("UVEnabled"));
 			}
 		}
 	}
@@ -80,6 +88,17 @@ public class OnlineTests
 			Assert.Equal("CB", game.Str("adOneID"));
 			Assert.Equal(1, game.Int("didSBRFail"));
 		}
+		// A first reply without the settings address, or one whose settings fail, also ends in the defaults.
+		foreach (string key in new[] { "24", "25" })
+			using (var server = new Server())
+			{
+				server.Text("files.example/sbr/1stSBR.plist", Server.Plist(new Dictionary<string, string> { { key, "https://files.example/sbr/none.plist" } }));
+				using (var game = new Game(1, ("WWW_BASE", server.Base)))
+				{
+					game.Do("wait 5.5");
+					Assert.Equal("CB", game.Str("adOneID"));
+				}
+			}
 	}
 
 	static readonly (string group, int count)[] groups =
@@ -115,6 +134,18 @@ public class OnlineTests
 				Sprite face = Engine.Named("Computerimg").GetComponent<Image>().sprite;
 				Assert.Equal("face", face.name);
 				Assert.Equal(64, face.texture.width);
+			}
+		}
+		// The last list fails: the indicator is hidden all the same.
+		using (var server = new Server())
+		{
+			ServeNameLists(server);
+			server.Files.Remove("downloads.example/names/SportsGirls.plist");
+			using (var game = new Game(3, ("WWW_BASE", server.Base)))
+			{
+				game.Do("wait 1");
+				Assert.Equal("YES", game.Str("IsSportsBoysDownloaded"));
+				Assert.False(game.Active("downloading"));
 			}
 		}
 	}
@@ -243,9 +274,12 @@ public class OnlineTests
 				Assert.False(game.Active("EnterNamePopup"));
 				game.Do("tap FacebookManager.ShareTrophy Cup Final", "wait 0.1");
 				Assert.Contains("Feed Post Successful", game.Output);
+				bool loggedOut = false;
+				FacebookManager.onFacebookLogout += () => loggedOut = true;
 				game.Do("tap FacebookManager.OnFBButtonClick", "wait 0.5");
 				Assert.False(Facebook.Unity.FB.IsLoggedIn);
 				Assert.Equal(0, game.Int("BBFBInit"));
+				Assert.True(loggedOut);
 			}
 		}
 	}
@@ -287,7 +321,7 @@ public class OnlineTests
 			game.Do("tap Facebookhandler.share", "wait 0.1");
 			Assert.Equal(coins + 2000, game.Int("CoinsCurruncy"));
 			game.Do("tap Facebookhandler.shareforxp", "wait 0.1");
-			Assert.Equal(coins + 2000, game.Int("CoinsCurruncy"));
+			Assert.Equal(coins + 4000, game.Int("CoinsCurruncy"));
 			game.Do("tap Facebookhandler.invitefriends", "tap Facebookhandler.feedshare", "wait 0.1");
 			Assert.Contains("didComplete", game.Output);
 		}

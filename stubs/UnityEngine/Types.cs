@@ -172,6 +172,12 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
+	public sealed class WaitForSecondsRealtime
+	{
+		internal readonly float seconds;
+		public WaitForSecondsRealtime(float seconds) { this.seconds = seconds; }
+	}
+
 	public class AnimationCurve
 	{
 		readonly float t0, v0, t1, v1;
