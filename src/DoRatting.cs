@@ -120,61 +120,61 @@ public class DoRatting : MonoBehaviour {
 			ratingDictionary2 = manipulateXMLString (wwwFinal.text);
 
 			//Save ads ID
-			PlayerPrefs.SetString("AL_ID", ratingDictionary2["AL_ID"].ToString());
-			PlayerPrefs.SetString("Vungle_ID", ratingDictionary2["Vungle_ID"].ToString());
-			PlayerPrefs.SetString("CB_ID", ratingDictionary2["CB_ID"].ToString());
-			PlayerPrefs.SetString("CB_SIG", ratingDictionary2["CB_SIG"].ToString());
-			PlayerPrefs.SetString("PH_ID", ratingDictionary2["PH_ID"].ToString());
-			PlayerPrefs.SetString("PH_SEC", ratingDictionary2["PH_SEC"].ToString());
-			PlayerPrefs.SetString("UnityAds_ID", ratingDictionary2["UnityAds_ID"].ToString());
-			PlayerPrefs.SetString("Adcol_ID", ratingDictionary2["Adcol_ID"].ToString());
-			PlayerPrefs.SetString("Adcol_zoneID", ratingDictionary2["Adcol_zoneID"].ToString());
-			PlayerPrefs.SetString("Startapp_App_ID", ratingDictionary2["Startapp_App_ID"].ToString());
-			PlayerPrefs.SetString("Startapp_Dev_ID", ratingDictionary2["Startapp_Dev_ID"].ToString());
-			PlayerPrefs.SetString("Admob_ID_ad", ratingDictionary2["Admob_ID_ad"].ToString());
-			PlayerPrefs.SetString("Admob_ID_banner", ratingDictionary2["Admob_ID_banner"].ToString());
-			PlayerPrefs.SetString("Heyzap_ID", ratingDictionary2["Heyzap_ID"].ToString());
-			PlayerPrefs.SetString("Tapjoy_ID", ratingDictionary2["Tapjoy_ID"].ToString());
+			PlayerPrefs.SetString("AL_ID", ratingDictionary2["AL_ID"]);
+			PlayerPrefs.SetString("Vungle_ID", ratingDictionary2["Vungle_ID"]);
+			PlayerPrefs.SetString("CB_ID", ratingDictionary2["CB_ID"]);
+			PlayerPrefs.SetString("CB_SIG", ratingDictionary2["CB_SIG"]);
+			PlayerPrefs.SetString("PH_ID", ratingDictionary2["PH_ID"]);
+			PlayerPrefs.SetString("PH_SEC", ratingDictionary2["PH_SEC"]);
+			PlayerPrefs.SetString("UnityAds_ID", ratingDictionary2["UnityAds_ID"]);
+			PlayerPrefs.SetString("Adcol_ID", ratingDictionary2["Adcol_ID"]);
+			PlayerPrefs.SetString("Adcol_zoneID", ratingDictionary2["Adcol_zoneID"]);
+			PlayerPrefs.SetString("Startapp_App_ID", ratingDictionary2["Startapp_App_ID"]);
+			PlayerPrefs.SetString("Startapp_Dev_ID", ratingDictionary2["Startapp_Dev_ID"]);
+			PlayerPrefs.SetString("Admob_ID_ad", ratingDictionary2["Admob_ID_ad"]);
+			PlayerPrefs.SetString("Admob_ID_banner", ratingDictionary2["Admob_ID_banner"]);
+			PlayerPrefs.SetString("Heyzap_ID", ratingDictionary2["Heyzap_ID"]);
+			PlayerPrefs.SetString("Tapjoy_ID", ratingDictionary2["Tapjoy_ID"]);
 			//====End of ADS ids========
 
 			// save it into individual variable for use
-			PlayerPrefs.SetString("Ratgun", ratingDictionary2["Ratgun"].ToString());
-			PlayerPrefs.SetString("RatMgun", ratingDictionary2["RatMgun"].ToString());
-			PlayerPrefs.SetString("ShowNormalAds", ratingDictionary2["ShowNormalAds"].ToString());
-			PlayerPrefs.SetString("CanShowB4Rev", ratingDictionary2["CanShowB4Rev"].ToString());
-			PlayerPrefs.SetString("ShowHeyzap", ratingDictionary2["ShowHeyzap"].ToString());
-			PlayerPrefs.SetString("ShowTapjoy", ratingDictionary2["ShowTapjoy"].ToString());
-			PlayerPrefs.SetString("ShowThreeAds", ratingDictionary2["ShowThreeAds"].ToString());
-			PlayerPrefs.SetString("ShowTwoAds", ratingDictionary2["ShowTwoAds"].ToString());
-			PlayerPrefs.SetString("ShowOneAds", ratingDictionary2["ShowOneAds"].ToString());
-			PlayerPrefs.SetString("ShowApplovin", ratingDictionary2["ShowApplovin"].ToString());
-			PlayerPrefs.SetString("CanRate_", ratingDictionary2["CanRate_"].ToString());
-			PlayerPrefs.SetString("CanShowFreeGame", ratingDictionary2["CanShowFreeGame"].ToString());
-			PlayerPrefs.SetString("mulplalive", ratingDictionary2["mulplalive"].ToString());
-			PlayerPrefs.SetString("fbsharepage", ratingDictionary2["fbsharepage"].ToString());
-			PlayerPrefs.SetString("fbnormalmsg", ratingDictionary2["fbnormalmsg"].ToString());
+			PlayerPrefs.SetString("Ratgun", ratingDictionary2["Ratgun"]);
+			PlayerPrefs.SetString("RatMgun", ratingDictionary2["RatMgun"]);
+			PlayerPrefs.SetString("ShowNormalAds", ratingDictionary2["ShowNormalAds"]);
+			PlayerPrefs.SetString("CanShowB4Rev", ratingDictionary2["CanShowB4Rev"]);
+			PlayerPrefs.SetString("ShowHeyzap", ratingDictionary2["ShowHeyzap"]);
+			PlayerPrefs.SetString("ShowTapjoy", ratingDictionary2["ShowTapjoy"]);
+			PlayerPrefs.SetString("ShowThreeAds", ratingDictionary2["ShowThreeAds"]);
+			PlayerPrefs.SetString("ShowTwoAds", ratingDictionary2["ShowTwoAds"]);
+			PlayerPrefs.SetString("ShowOneAds", ratingDictionary2["ShowOneAds"]);
+			PlayerPrefs.SetString("ShowApplovin", ratingDictionary2["ShowApplovin"]);
+			PlayerPrefs.SetString("CanRate_", ratingDictionary2["CanRate_"]);
+			PlayerPrefs.SetString("CanShowFreeGame", ratingDictionary2["CanShowFreeGame"]);
+			PlayerPrefs.SetString("mulplalive", ratingDictionary2["mulplalive"]);
+			PlayerPrefs.SetString("fbsharepage", ratingDictionary2["fbsharepage"]);
+			PlayerPrefs.SetString("fbnormalmsg", ratingDictionary2["fbnormalmsg"]);
 			// int.Parse throws on a missing or non-numeric value, and every write after it in this
 			// method is skipped.
 			PlayerPrefs.SetInt("fbcounter", int.Parse(ratingDictionary2["fbcounter"]));
 			PlayerPrefs.SetInt("fbsharehintdays", int.Parse(ratingDictionary2["fbsharehintdays"]));
 			PlayerPrefs.SetInt("fb4fail", int.Parse(ratingDictionary2["fb4fail"]));
-			PlayerPrefs.SetString("MiniGameUrl1", ratingDictionary2["MiniGameUrl1"].ToString());
-			PlayerPrefs.SetString("MiniGameIsLive1", ratingDictionary2["MiniGameIsLive1"].ToString());
-			PlayerPrefs.SetString("MiniGameUrl2", ratingDictionary2["MiniGameUrl2"].ToString());
-			PlayerPrefs.SetString("MiniGameIsLive2", ratingDictionary2["MiniGameIsLive2"].ToString());
-			PlayerPrefs.SetString("MiniGameUrl3", ratingDictionary2["MiniGameUrl3"].ToString());
-			PlayerPrefs.SetString("MiniGameIsLive3", ratingDictionary2["MiniGameIsLive3"].ToString());
-			PlayerPrefs.SetString("MiniGameUrl4", ratingDictionary2["MiniGameUrl4"].ToString());
-			PlayerPrefs.SetString("MiniGameIsLive4", ratingDictionary2["MiniGameIsLive4"].ToString());
-			PlayerPrefs.SetString("MiniGameUrl5", ratingDictionary2["MiniGameUrl5"].ToString());
-			PlayerPrefs.SetString("MiniGameIsLive5", ratingDictionary2["MiniGameIsLive5"].ToString());
-			PlayerPrefs.SetString("MiniGameUrl6", ratingDictionary2["MiniGameUrl6"].ToString());
-			PlayerPrefs.SetString("MiniGameIsLive6", ratingDictionary2["MiniGameIsLive6"].ToString());
-			PlayerPrefs.SetString("MiniGameUrl7", ratingDictionary2["MiniGameUrl7"].ToString());
-			PlayerPrefs.SetString("MiniGameIsLive7", ratingDictionary2["MiniGameIsLive7"].ToString());
-			PlayerPrefs.SetString("MiniGameUrl8", ratingDictionary2["MiniGameUrl8"].ToString());
-			PlayerPrefs.SetString("MiniGameIsLive8", ratingDictionary2["MiniGameIsLive8"].ToString());
-			PlayerPrefs.SetString("custom_popup_url", ratingDictionary2["custom_popup_url"].ToString());
+			PlayerPrefs.SetString("MiniGameUrl1", ratingDictionary2["MiniGameUrl1"]);
+			PlayerPrefs.SetString("MiniGameIsLive1", ratingDictionary2["MiniGameIsLive1"]);
+			PlayerPrefs.SetString("MiniGameUrl2", ratingDictionary2["MiniGameUrl2"]);
+			PlayerPrefs.SetString("MiniGameIsLive2", ratingDictionary2["MiniGameIsLive2"]);
+			PlayerPrefs.SetString("MiniGameUrl3", ratingDictionary2["MiniGameUrl3"]);
+			PlayerPrefs.SetString("MiniGameIsLive3", ratingDictionary2["MiniGameIsLive3"]);
+			PlayerPrefs.SetString("MiniGameUrl4", ratingDictionary2["MiniGameUrl4"]);
+			PlayerPrefs.SetString("MiniGameIsLive4", ratingDictionary2["MiniGameIsLive4"]);
+			PlayerPrefs.SetString("MiniGameUrl5", ratingDictionary2["MiniGameUrl5"]);
+			PlayerPrefs.SetString("MiniGameIsLive5", ratingDictionary2["MiniGameIsLive5"]);
+			PlayerPrefs.SetString("MiniGameUrl6", ratingDictionary2["MiniGameUrl6"]);
+			PlayerPrefs.SetString("MiniGameIsLive6", ratingDictionary2["MiniGameIsLive6"]);
+			PlayerPrefs.SetString("MiniGameUrl7", ratingDictionary2["MiniGameUrl7"]);
+			PlayerPrefs.SetString("MiniGameIsLive7", ratingDictionary2["MiniGameIsLive7"]);
+			PlayerPrefs.SetString("MiniGameUrl8", ratingDictionary2["MiniGameUrl8"]);
+			PlayerPrefs.SetString("MiniGameIsLive8", ratingDictionary2["MiniGameIsLive8"]);
+			PlayerPrefs.SetString("custom_popup_url", ratingDictionary2["custom_popup_url"]);
 			//==========
 
 			PlayerPrefs.SetInt("StaticAdCounter", int.Parse(ratingDictionary2["StaticAdCounter"]));
@@ -242,7 +242,7 @@ public class DoRatting : MonoBehaviour {
 
 
 
-		string show3Ads = dictionary["ShowThreeAds"].ToString();
+		string show3Ads = dictionary["ShowThreeAds"];
 		PlayerPrefs.SetString(SharedPreferences.showThreeAds, show3Ads);
 
 		//set video ad counter

@@ -198,7 +198,7 @@ public class DownloadAndManipulate : MonoBehaviour
                         // The parsed plist must contain the keys "1" to N. A missing key throws
                         // KeyNotFoundException, which ends this coroutine. The remaining lists are
                         // then not fetched in this run, and this list's flag stays unset.
-                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()].ToString());
+                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()]);
                     }
                     for (int i = 1; i <= GameData.Englishboymaxlenght; i++)
                     {
@@ -223,7 +223,7 @@ public class DownloadAndManipulate : MonoBehaviour
                     MyDictionary = manipulateXMLString(wwwFinal.text);
                     for (int i = 1; i <= GameData.EnglishGirlmaxlenght; i++)
                     {
-                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()].ToString());
+                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()]);
                     }
                     for (int i = 1; i <= GameData.EnglishGirlmaxlenght; i++)
                     {
@@ -246,7 +246,7 @@ public class DownloadAndManipulate : MonoBehaviour
                     MyDictionary = manipulateXMLString(wwwFinal.text);
                     for (int i = 1; i <= GameData.Chineseboymaxlenght; i++)
                     {
-                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()].ToString());
+                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()]);
                     }
                     for (int i = 1; i <= GameData.Chineseboymaxlenght; i++)
                     {
@@ -268,7 +268,7 @@ public class DownloadAndManipulate : MonoBehaviour
                     MyDictionary = manipulateXMLString(wwwFinal.text);
                     for (int i = 1; i <= GameData.ChineseGirlmaxlenght; i++)
                     {
-                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()].ToString());
+                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()]);
                     }
                     for (int i = 1; i <= GameData.ChineseGirlmaxlenght; i++)
                     {
@@ -291,7 +291,7 @@ public class DownloadAndManipulate : MonoBehaviour
                     MyDictionary = manipulateXMLString(wwwFinal.text);
                     for (int i = 1; i <= GameData.Muslimboymaxlenght; i++)
                     {
-                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()].ToString());
+                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()]);
                     }
                     for (int i = 1; i <= GameData.Muslimboymaxlenght; i++)
                     {
@@ -313,7 +313,7 @@ public class DownloadAndManipulate : MonoBehaviour
                     MyDictionary = manipulateXMLString(wwwFinal.text);
                     for (int i = 1; i <= GameData.MuslimGirlmaxlenght; i++)
                     {
-                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()].ToString());
+                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()]);
                     }
                     for (int i = 1; i <= GameData.MuslimGirlmaxlenght; i++)
                     {
@@ -336,7 +336,7 @@ public class DownloadAndManipulate : MonoBehaviour
                     MyDictionary = manipulateXMLString(wwwFinal.text);
                     for (int i = 1; i <= GameData.Hinduboymaxlenght; i++)
                     {
-                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()].ToString());
+                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()]);
                     }
                     for (int i = 1; i <= GameData.Hinduboymaxlenght; i++)
                     {
@@ -358,7 +358,7 @@ public class DownloadAndManipulate : MonoBehaviour
                     MyDictionary = manipulateXMLString(wwwFinal.text);
                     for (int i = 1; i <= GameData.Hindugirlmaxlenght; i++)
                     {
-                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()].ToString());
+                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()]);
                     }
                     for (int i = 1; i <= GameData.Hindugirlmaxlenght; i++)
                     {
@@ -380,7 +380,7 @@ public class DownloadAndManipulate : MonoBehaviour
                     MyDictionary = manipulateXMLString(wwwFinal.text);
                     for (int i = 1; i <= GameData.BollywoodBoysmaxlenght; i++)
                     {
-                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()].ToString());
+                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()]);
                     }
                     for (int i = 1; i <= GameData.BollywoodBoysmaxlenght; i++)
                     {
@@ -402,7 +402,7 @@ public class DownloadAndManipulate : MonoBehaviour
                     MyDictionary = manipulateXMLString(wwwFinal.text);
                     for (int i = 1; i <= GameData.BollywoodGirlsmaxlenght; i++)
                     {
-                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()].ToString());
+                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()]);
                     }
                     for (int i = 1; i <= GameData.BollywoodGirlsmaxlenght; i++)
                     {
@@ -424,7 +424,7 @@ public class DownloadAndManipulate : MonoBehaviour
                     MyDictionary = manipulateXMLString(wwwFinal.text);
                     for (int i = 1; i <= GameData.ChineseHeromaxlenght; i++)
                     {
-                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()].ToString());
+                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()]);
                     }
                     for (int i = 1; i <= GameData.ChineseHeromaxlenght; i++)
                     {
@@ -446,7 +446,7 @@ public class DownloadAndManipulate : MonoBehaviour
                     MyDictionary = manipulateXMLString(wwwFinal.text);
                     for (int i = 1; i <= GameData.ChineseHeroinsmaxlenght; i++)
                     {
-                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()].ToString());
+                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()]);
                     }
                     for (int i = 1; i <= GameData.ChineseHeroinsmaxlenght; i++)
                     {
@@ -468,7 +468,7 @@ public class DownloadAndManipulate : MonoBehaviour
                     MyDictionary = manipulateXMLString(wwwFinal.text);
                     for (int i = 1; i <= GameData.HollywoodBoysmaxlenght; i++)
                     {
-                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()].ToString());
+                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()]);
                     }
                     for (int i = 1; i <= GameData.HollywoodBoysmaxlenght; i++)
                     {
@@ -490,7 +490,7 @@ public class DownloadAndManipulate : MonoBehaviour
                     MyDictionary = manipulateXMLString(wwwFinal.text);
                     for (int i = 1; i <= GameData.HollywoodGirlsmaxlenght; i++)
                     {
-                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()].ToString());
+                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()]);
                     }
                     for (int i = 1; i <= GameData.HollywoodGirlsmaxlenght; i++)
                     {
@@ -512,7 +512,7 @@ public class DownloadAndManipulate : MonoBehaviour
                     MyDictionary = manipulateXMLString(wwwFinal.text);
                     for (int i = 1; i <= GameData.SportsBoysmaxlenght; i++)
                     {
-                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()].ToString());
+                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()]);
                     }
                     for (int i = 1; i <= GameData.SportsBoysmaxlenght; i++)
                     {
@@ -534,7 +534,7 @@ public class DownloadAndManipulate : MonoBehaviour
                     MyDictionary = manipulateXMLString(wwwFinal.text);
                     for (int i = 1; i <= GameData.Sportsgirlsmaxlenght; i++)
                     {
-                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()].ToString());
+                        PlayerPrefs.SetString(genretion + i.ToString(), MyDictionary[i.ToString()]);
                     }
                     for (int i = 1; i <= GameData.Sportsgirlsmaxlenght; i++)
                     {

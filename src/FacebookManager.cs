@@ -309,19 +309,19 @@ public class FacebookManager : MonoBehaviour
                     switch (permission.Key)
                     {
                         case "installed":
-                            perm.installed = permission.Value.ToString() == "1" ? true : false;
+                            perm.installed = permission.Value.ToString() == "1";
                             break;
                         case "basic_info":
-                            perm.basicInfo = permission.Value.ToString() == "1" ? true : false;
+                            perm.basicInfo = permission.Value.ToString() == "1";
                             break;
                         case "email":
-                            perm.email = permission.Value.ToString() == "1" ? true : false;                            
+                            perm.email = permission.Value.ToString() == "1";                            
                             break;
                         case "publish_actions":
-                            perm.publishActions = permission.Value.ToString() == "1" ? true : false;
+                            perm.publishActions = permission.Value.ToString() == "1";
                             break;
                         case "user_friends":
-                            perm.userFriends = permission.Value.ToString() == "1" ? true : false;
+                            perm.userFriends = permission.Value.ToString() == "1";
                             break;
                     }
                 }

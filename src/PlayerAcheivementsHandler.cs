@@ -82,7 +82,7 @@ public class PlayerAcheivementsHandler : MonoBehaviour
         if (PlayerPrefs.GetString("PlayerDefaultName") == string.Empty)
         {
             string id = UnityEngine.Random.Range(40000, 60000).ToString();
-            string userName = string.Format("{0}{1}{2}", "User", "000", id.ToString());
+            string userName = string.Format("{0}{1}{2}", "User", "000", id);
             PlayerPrefs.SetString("PlayerDefaultName", userName);
         }
         multiPlayerData.instance.userName = PlayerPrefs.GetString("PlayerDefaultName");
@@ -181,7 +181,7 @@ public class PlayerAcheivementsHandler : MonoBehaviour
         else
         {
             // The percentage is truncated, e.g. 2 wins of 3 games gives 66%.
-            Percen = ((float)PlayerPrefs.GetInt("NoOfGamesWin", 0) / (float)PlayerPrefs.GetInt("TotalgamesPlayed", 0) * 100);
+            Percen = ((float)PlayerPrefs.GetInt("NoOfGamesWin", 0) / PlayerPrefs.GetInt("TotalgamesPlayed", 0) * 100);
             Percentage = (int)Percen;
             Winpercentage.text = " " + Percentage.ToString() + "%";
         }

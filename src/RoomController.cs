@@ -864,31 +864,31 @@ public Animation ProfilePic;
 				tempname=Opponentname;
 			}
 			int playerxp=0;
-			playerxp=PlayerPrefs.GetInt("GamesXP",(int)0);
+			playerxp=PlayerPrefs.GetInt("GamesXP",0);
 			// The opponent's XP is the player's XP plus a spread that widens with experience. At
 			// XP 3 or less the offset is -1..0; at 4 or 5 it is -3..2; up to 10 it is -4..3; above
 			// that it is -6..5. Negative results are clamped to 0 below.
-			if(PlayerPrefs.GetInt("GamesXP",(int)0)<=3)
+			if(PlayerPrefs.GetInt("GamesXP",0)<=3)
 			{
 				int randomno=Random.Range(-1,1);
 				computerxp=playerxp+randomno;
 			}
-			else if(PlayerPrefs.GetInt("GamesXP",(int)0)<=5)
+			else if(PlayerPrefs.GetInt("GamesXP",0)<=5)
 			{
 				int randomno=Random.Range(-3,3);
 				computerxp=playerxp+randomno;
 			}
-			else if(PlayerPrefs.GetInt("GamesXP",(int)0)<=10)
+			else if(PlayerPrefs.GetInt("GamesXP",0)<=10)
 			{
 				int randomno=Random.Range(-4,4);
 				computerxp=playerxp+randomno;
 			}
-			else if(PlayerPrefs.GetInt("GamesXP",(int)0)<=30)
+			else if(PlayerPrefs.GetInt("GamesXP",0)<=30)
 			{
 				int randomno=Random.Range(-6,6);
 				computerxp=playerxp+randomno;
 			}
-			else if(PlayerPrefs.GetInt("GamesXP",(int)0)>30)
+			else if(PlayerPrefs.GetInt("GamesXP",0)>30)
 			{
 				int randomno=Random.Range(-6,6);
 				computerxp=playerxp+randomno;
@@ -1430,16 +1430,16 @@ public Animation ProfilePic;
 	public void UpdateUICurruncy()
 	{
 		// A negative stored balance is written back as 0 before it is shown.
-		if(PlayerPrefs.GetInt("CoinsCurruncy",(int)0)<0)
+		if(PlayerPrefs.GetInt("CoinsCurruncy",0)<0)
 		{
-			PlayerPrefs.SetInt("CoinsCurruncy",(int)0);
+			PlayerPrefs.SetInt("CoinsCurruncy",0);
 
 		}
-		Coins[0].text=PlayerPrefs.GetInt("CoinsCurruncy",(int)0).ToString();
+		Coins[0].text=PlayerPrefs.GetInt("CoinsCurruncy",0).ToString();
 
-		XP[0].text=PlayerPrefs.GetInt("GamesXP",(int)0).ToString();
-		XP[1].text=PlayerPrefs.GetInt("GamesXP",(int)0).ToString();
-		XP[2].text=PlayerPrefs.GetInt("GamesXP",(int)0).ToString();
+		XP[0].text=PlayerPrefs.GetInt("GamesXP",0).ToString();
+		XP[1].text=PlayerPrefs.GetInt("GamesXP",0).ToString();
+		XP[2].text=PlayerPrefs.GetInt("GamesXP",0).ToString();
 
 		ComputerXp[0].text=computerxp.ToString();
 		ComputerXp[1].text=computerxp.ToString();
