@@ -242,13 +242,10 @@ public class DoRatting : MonoBehaviour {
 
 
 
-		string show3Ads = dictionary["ShowThreeAds"];
-		PlayerPrefs.SetString(SharedPreferences.showThreeAds, show3Ads);
+		PlayerPrefs.SetString(SharedPreferences.showThreeAds, dictionary["ShowThreeAds"]);
 
 		//set video ad counter
-		string videoAdCount = dictionary["VideoAdCounter"];
-		int videoAdInt = int.Parse(videoAdCount);
-		PlayerPrefs.SetInt(SharedPreferences.videoAdCounter, videoAdInt);
+		PlayerPrefs.SetInt(SharedPreferences.videoAdCounter, int.Parse(dictionary["VideoAdCounter"]));
 
 		return true;
 	}

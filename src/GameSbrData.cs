@@ -112,7 +112,6 @@ public class GameSbrData : MonoBehaviour
 	void Awake()
 	{
 		Debug.Log ("__________GamData start");
-		string temp = SystemInfo.operatingSystem;
 		
 		packageURL = AndroidUrlFormat + APP_STORE_ID;
 		

@@ -333,7 +333,6 @@ public class GoalKeeper2 : MonoBehaviour
         AnimatorStateInfo stateInfo = _animator.GetCurrentAnimatorStateInfo(0);
         if (stateInfo.IsName("save") || stateInfo.IsName("save center"))
         {
-            float s = Mathf.Max(GoalKeeperClone.share.nearDistanceLeft, GoalKeeperClone.share.nearDistanceRight);
 
 
             if (_ballTarget.position.y < 2.5f )
@@ -415,7 +414,6 @@ public class GoalKeeper2 : MonoBehaviour
     void evaluateTarget(float direction, float Myheight, float dist)
     {
         float distance = dist - transform.position.x;
-        float temp = distance;
 
         _direction = direction;
 

@@ -863,8 +863,7 @@ public Animation ProfilePic;
 				Computersprite=Imeges[Random.Range(0,Imeges.Length-1)];
 				tempname=Opponentname;
 			}
-			int playerxp=0;
-			playerxp=PlayerPrefs.GetInt("GamesXP",0);
+			int playerxp=PlayerPrefs.GetInt("GamesXP",0);
 			// The opponent's XP is the player's XP plus a spread that widens with experience. At
 			// XP 3 or less the offset is -1..0; at 4 or 5 it is -3..2; up to 10 it is -4..3; above
 			// that it is -6..5. Negative results are clamped to 0 below.
@@ -1515,8 +1514,7 @@ public Animation ProfilePic;
 		Computerimg.sprite=multiPlayerData.instance.ComputerImg;
 		computerName.text=multiPlayerData.instance.ComputerName;
 		ComputerName.text=multiPlayerData.instance.ComputerName;
-		string curuncy2 = string.Empty;
-		curuncy2 = BetPrice.ToString();
+		string curuncy2 = BetPrice.ToString();
 		ShootAndGoalKeeper.IsPro=false;
 		ShootAndGoalKeeper.isgoalkeeper=false;
 		ShootAndGoalKeeper.isshoter=true;

@@ -76,8 +76,7 @@ public class soundManager : MonoBehaviour
 		AudioSource audio = newObject.AddComponent<AudioSource> ();
 		audio.spatialBlend = 1; //1 for 3D, 0 for 2D
 		audio.minDistance = 1.5f;
-		float newPitch=Random.Range(1f,1.1f);
-		audio.pitch=newPitch;
+		audio.pitch=Random.Range(1f,1.1f);
 		Destroy (newObject, 1);
 	}
 	public void MGFireSoundEffect(Vector3 pos)

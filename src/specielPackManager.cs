@@ -81,7 +81,6 @@ public class specielPackManager : MonoBehaviour
     /// </summary>
     public void NextOffer()
     {
-        double timeUnTilNextAd = (_today - System.DateTime.Now).TotalSeconds;
         PlayerPrefs.SetString("FirsttimeLoaded", "NO");
         if (PlayerPrefs.GetString("Deal1Active", "YES") == "YES")
         {

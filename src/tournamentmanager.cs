@@ -815,8 +815,7 @@ public class tournamentmanager : MonoBehaviour {
         yield return www;
         // The sprite covers the whole downloaded texture, with its pivot in the centre and 100
         // pixels per unit.
-        Sprite Computersprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f), 100);
-        tmpEnglishboy = Computersprite;
+        tmpEnglishboy = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f), 100);
 
     }
     //-english girl--//
@@ -837,8 +836,7 @@ public class tournamentmanager : MonoBehaviour {
         Debug.LogError("pickenglishgirl = " + PlayerPrefs.GetString(genretion + myno.ToString()));
         WWW www = new WWW(PlayerPrefs.GetString(genretion + myno.ToString()));
         yield return www;
-        Sprite Computersprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f), 100);
-        tmpEnglishgirl = Computersprite;
+        tmpEnglishgirl = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f), 100);
 
     }
 
@@ -860,8 +858,7 @@ public class tournamentmanager : MonoBehaviour {
         Debug.LogError("pickChineseboy = " + PlayerPrefs.GetString(genretion + myno.ToString()));
         WWW www = new WWW(PlayerPrefs.GetString(genretion + myno.ToString()));
         yield return www;
-        Sprite Computersprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f), 100);
-        tmpchineseboy = Computersprite;
+        tmpchineseboy = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f), 100);
     }
 
     //-chinese girl--//
@@ -874,8 +871,7 @@ public class tournamentmanager : MonoBehaviour {
         int myno = Random.Range(1, GameData.Sportsgirlsmaxlenght);
         WWW www = new WWW(PlayerPrefs.GetString(genretion + myno.ToString()));
         yield return www;
-        Sprite Computersprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f), 100);
-        tmpchinesegirl = Computersprite;
+        tmpchinesegirl = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f), 100);
 
     }
     //-hindu boy--//
@@ -897,8 +893,7 @@ public class tournamentmanager : MonoBehaviour {
         Debug.LogError("pickhinduboy = " + PlayerPrefs.GetString(genretion + myno.ToString()));
         WWW www = new WWW(PlayerPrefs.GetString(genretion + myno.ToString()));
         yield return www;
-        Sprite Computersprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f), 100);
-        tmphinduboy = Computersprite;
+        tmphinduboy = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f), 100);
 
     }
     //-hindu girl--//
@@ -911,8 +906,7 @@ public class tournamentmanager : MonoBehaviour {
         int myno = Random.Range(1, GameData.Sportsgirlsmaxlenght);
         WWW www = new WWW(PlayerPrefs.GetString(genretion + myno.ToString()));
         yield return www;
-        Sprite Computersprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f), 100);
-        tmphindugirl = Computersprite;
+        tmphindugirl = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f), 100);
     }
     //-muslim boy--//
     IEnumerator pickmuslimboy()
@@ -921,8 +915,7 @@ public class tournamentmanager : MonoBehaviour {
         int myno = Random.Range(1, GameData.Muslimboymaxlenght);
         WWW www = new WWW(PlayerPrefs.GetString(genretion + myno.ToString()));
         yield return www;
-        Sprite Computersprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f), 100);
-        tmpmusliumboy = Computersprite;
+        tmpmusliumboy = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f), 100);
 
     }
     //-muslim girl--//
@@ -934,8 +927,7 @@ public class tournamentmanager : MonoBehaviour {
         int myno = Random.Range(1, GameData.Sportsgirlsmaxlenght);
         WWW www = new WWW(PlayerPrefs.GetString(genretion + myno.ToString()));
         yield return www;
-        Sprite Computersprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f), 100);
-        tmpmuslimgirl = Computersprite;
+        tmpmuslimgirl = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f), 100);
     }
     #endregion
     // set all values from users to tournamentdata class to prevent data loss
