@@ -573,9 +573,9 @@ public class DownloadAndManipulate : MonoBehaviour
         // Each fragment after the first starts with the contents of the tag it was split on. For
         // example, "1</key>\n" or "Ann</string>\n". The header before the first tag contains no
         // closing tag and is dropped.
-        string[] s1 = xmlFile.Split(new string[] { "<key>", "<string>", "<integer>" }, StringSplitOptions.None); // split the XML string with given key to get the keys
+        string[] fragments = xmlFile.Split(new string[] { "<key>", "<string>", "<integer>" }, StringSplitOptions.None); // split the XML string with given key to get the keys
 
-        foreach (string s in s1)
+        foreach (string s in fragments)
         {
             // Removing "</key>" and trimming leaves only the key text, because the fragment ends
             // where the next "<string>" begins.

@@ -234,7 +234,7 @@ public class FacebookManager : MonoBehaviour
         return true;
     }
 
-    bool CheckFBResult2(IGraphResult result)
+    bool CheckFBResult(IGraphResult result)
     {
         Debug.Log("did get error check result  ??  = " + result.Error);
         if (result.Error != null)
@@ -479,12 +479,12 @@ public class FacebookManager : MonoBehaviour
         Debug.LogError("<<<<<<<<<<<<<<<<<<<<<<<<<<<< On LogIn With Publish Permissions <<<<<<<<<<<<<<<<<<<<<<<<<<<<");
         List<string> publishPermissions = new List<string>();
         publishPermissions.Add("publish_actions");
-        FB.LogInWithPublishPermissions(publishPermissions, AuthCallback123);
+        FB.LogInWithPublishPermissions(publishPermissions, PublishAuthCallback);
     }
 
-    void AuthCallback123(ILoginResult result)
+    void PublishAuthCallback(ILoginResult result)
     {
-        Debug.LogError("@!#$%^&*(&^%$#@!$%^&*() AuthCallback123 @#$%^&*()&^%$#@!$%^&*()&^%$");
+        Debug.LogError("@!#$%^&*(&^%$#@!$%^&*() PublishAuthCallback @#$%^&*()&^%$#@!$%^&*()&^%$");
         // Profile details are fetched as long as the read login holds, even if publish rights were
         // refused.
         if (FB.IsLoggedIn)
@@ -530,7 +530,7 @@ public class FacebookManager : MonoBehaviour
     void OnUserDetail(IGraphResult result)
     {
         
-        if (CheckFBResult2(result))
+        if (CheckFBResult(result))
         {
            
             Debug.Log("did get error??  = " + result.Error);
@@ -773,7 +773,7 @@ public class FacebookManager : MonoBehaviour
 
     void OnGetPermission(IGraphResult result)
     {
-            if (CheckFBResult2(result))
+            if (CheckFBResult(result))
             {
                 Log(result.RawResult);
                 userPermissions = ParseUserPermission(result.RawResult);

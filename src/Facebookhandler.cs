@@ -61,7 +61,7 @@ public class Facebookhandler  : MonoBehaviour
 
 	/// <summary>
 	/// Not initialized: only starts Init and returns; OnInitComplete carries on by logging in only
-	/// for a tournament share. Not logged in: logs in, and AuthCallback123 calls back here once
+	/// for a tournament share. Not logged in: logs in, and PublishAuthCallback calls back here once
 	/// publish permission is granted.
 	/// </summary>
 	public void share(){
@@ -158,11 +158,11 @@ public class Facebookhandler  : MonoBehaviour
 		Debug.LogError ("<<<<<<<<<<<<<<<<<<<<<<<<<<<< On LogIn With Publish Permissions <<<<<<<<<<<<<<<<<<<<<<<<<<<<");
 
 		var perms = new List<string>(){"publish_actions"};
-		FB.LogInWithPublishPermissions(perms, AuthCallback123);
+		FB.LogInWithPublishPermissions(perms, PublishAuthCallback);
 	}
 
 	/* Publish permissions login callback; then shares */
-	private void AuthCallback123(ILoginResult result)
+	private void PublishAuthCallback(ILoginResult result)
 	{
 		if (FB.IsLoggedIn){
 			// Runs before the logging below and now finds the user logged in, so it posts the

@@ -41,7 +41,7 @@ public class MyMissionManager : MonoBehaviour
             missionTime -= Time.deltaTime;
             // With a 60 second start, missionTime % 60 equals missionTime until it goes negative,
             // so the clock ring empties linearly, e.g. 45s left gives fillAmount 0.75.
-            float i = missionTime%60;
+            float secondsLeft = missionTime%60;
            
             if (Application.loadedLevelName.StartsWith("M"))
             {
@@ -79,7 +79,7 @@ public class MyMissionManager : MonoBehaviour
                  missionTimeText.text = "0" + (int)(missionTime / 60) + ":0" + (int)missionTime % 60;
              }
 
-             ClockCircle.fillAmount = i / 60;
+             ClockCircle.fillAmount = secondsLeft / 60;
 
              // Gameover guards itself with gameOver, so reaching zero on several frames loads the
              // scene only once.

@@ -126,18 +126,18 @@ public class ShootAndGoalKeeper : MonoBehaviour {
             if (Stoptimer == false && Time.timeScale == 1f)
             {
                 missionTime -= Time.deltaTime;
-                float i = missionTime % 60;
+                float secondsLeft = missionTime % 60;
                   
                 // The bar empties over the 6 second turn, e.g. 3s left gives 0.5.
-                PlayerBar.fillAmount = i / 6;
-                 var aa = "0" + (int)missionTime % 60;
+                PlayerBar.fillAmount = secondsLeft / 6;
+                 var secondsText = "0" + (int)missionTime % 60;
               
                 // Under one second the cast would show "00", so it shows "01" until time is
                 // actually up.
                 if (missionTime > 0.0f && missionTime < 1f)
-                    aa = "01";
+                    secondsText = "01";
                
-                missionTimeText.text = aa;
+                missionTimeText.text = secondsText;
                 if (missionTime <= 0.0f) {
 			
                     Stoptimer = true;

@@ -42,14 +42,14 @@ public class iconchanger : MonoBehaviour
 	/// Both keys store the sprite's name, not the sprite, so later lookups must match asset names
 	/// exactly.
 	/// </summary>
-	public void chngeicon(Sprite textu)
+	public void chngeicon(Sprite sprite)
 	{
-		icon.sprite = textu;
+		icon.sprite = sprite;
 		// Requires multiPlayerData.instance to exist, or this throws.
-		multiPlayerData.instance.UserImg = textu;
-		Debug.LogError (textu.name);
-		PlayerPrefs.SetString ("DidUserChangeIcon", textu.name);
-		PlayerPrefs.SetString ("PlayerDefaultpic", textu.name);
+		multiPlayerData.instance.UserImg = sprite;
+		Debug.LogError (sprite.name);
+		PlayerPrefs.SetString ("DidUserChangeIcon", sprite.name);
+		PlayerPrefs.SetString ("PlayerDefaultpic", sprite.name);
 
 	}
 }

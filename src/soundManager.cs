@@ -42,15 +42,15 @@ public class soundManager : MonoBehaviour
 
     void Start()
     {
-        string a = Application.loadedLevelName;
+        string scene = Application.loadedLevelName;
 
-        if ((a == "ShootAndGoalKeeper") ) {
+        if (scene == "ShootAndGoalKeeper") {
             playGamePlayMusic ();
         }
         // Saved volume defaults to 0, so music is silent until the slider has been moved once.
         audioComponent.volume = PlayerPrefs.GetFloat ("volumeMusic", 0f);
         // Only the main menu scene is expected to have a slider; elsewhere it may be unassigned.
-        if (a == "MainMenu") {
+        if (scene == "MainMenu") {
 			slider.value = PlayerPrefs.GetFloat ("volumeMusic", 0f);
 		}
     }
